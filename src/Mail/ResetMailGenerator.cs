@@ -1,0 +1,47 @@
+namespace RenneDor.Dornevik.BusinessServices.Mail
+{
+	using System;
+    using RenneDor.Dornevik.TemplateEngine;
+
+	public class ResetMailGenerator : IMailGenerator
+	{
+		private readonly TemplateService templateService;
+		private readonly MailParam param;
+        
+        public ResetMailGenerator(TemplateService templateService, MailParam mailParam)
+		{
+			this.templateService = templateService;
+			this.param = mailParam;
+		}
+
+		public string GetSubject()
+		{
+			var template = new TemplateContract("ResetPasswordSubjectTemplate");
+			return this.templateService.Generate(template);
+		}
+
+		public string GetBody()
+		{
+			var template = new TemplateContract("ResetPasswordTemplate");
+			template.Parameters.Add("Name", this.param.UserName);
+			template.Parameters.Add("Password", this.param.Password);
+			template.Parameters.Add("URL", string.Format("http://localhost:2416/Account/ResetPassword/"));
+			template.Parameters.Add("MailDate", DateTime.Now.ToString());
+
+			return this.templateService.Generate(template);
+		}
+        public RenneDor.Dornevik.BusinessServices.mail.MailContract GetMailContract()
+        {
+            var contract = Core.Common.AppSettings.FromEmailAddress;
+            return new BusinessServices.mail.MailContract
+            {
+                FromAddress = contract,
+                ToAddress=param.ToAddress, 
+                Subject = GetSubject(),
+                Body = GetBody(),
+                MailDate = DateTime.Now.ToString()
+            };
+        }
+		
+	}
+}
