@@ -109,7 +109,7 @@ namespace RenneDor.Dornevik.BusinessServices
             {
                 return MembershipStatus.账户不存在;
             }
-            switch (account.Status)
+            switch ((int)account.Status)
             {
                 case (int)MembershipStatus.禁止登录:
                     return MembershipStatus.禁止登录;

@@ -1,5 +1,4 @@
 using RenneDor.Dornevik.BusinessObjects;
-using RenneDor.Dornevik.BusinessServices.Enumeration;
 using RenneDor.Dornevik.Advertise;
 using RenneDor.Dornevik.Core.Common;
 

@@ -6,7 +6,6 @@ using RenneDor.Dornevik.DataProvider;
 using RenneDor.Dornevik.BusinessObjects;
 using System.Web;
 using RenneDor.Dornevik.BusinessServices.Extensions;
-using RenneDor.Dornevik.BusinessServices.Enumeration;
 using RenneDor.Dornevik.BusinessObjects.Enumeration;
 using RenneDor.Dornevik.BusinessServices.feed;
 using RenneDor.Dornevik.Core.Web.Utils;

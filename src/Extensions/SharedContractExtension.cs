@@ -1,5 +1,6 @@
 using System;
 using RenneDor.Dornevik.BusinessObjects;
+using RenneDor.Dornevik.BusinessObjects.Enumeration;
 using RenneDor.Dornevik.DataEntities;
 
 namespace RenneDor.Dornevik.BusinessServices.Extensions

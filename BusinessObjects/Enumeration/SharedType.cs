@@ -1,0 +1,9 @@
+namespace RenneDor.Dornevik.BusinessObjects.Enumeration
+{
+    /// <summary>
+    /// 分享对象类型；Shared.Type 保存其数值。
+    /// </summary>
+    public enum SharedType
+    {
+    }
+}

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using RenneDor.Dornevik.DataEntities;
+using RenneDor.Dornevik.DataProvider.Enumeration;
+
+namespace RenneDor.Dornevik.DataProvider
+{
+    /// <summary>
+    /// 用户账户数据访问。A User is always returned with its GameRole rows (each with Game and Server), its Profile and its Contact.
+    /// </summary>
+    public interface IAccountRepository
+    {
+        /// <summary>Inserts the user with its Profile, Contact, FriendGroups and VerifyCodes; sets user.ID (the caller reads user.ID afterwards) and returns the user.</summary>
+        User InsertUser(User user);
+
+        /// <summary>Links the default Profile and Contact rows stored with the new user to userId.</summary>
+        void UppdateDefaultProfileAndContact_Userid(int userId);
+
+        /// <summary>Sets the (already encoded) password of the user with this email; true when a user was updated.</summary>
+        bool ChangePassword(string email, string encodedPassword);
+
+        /// <summary>Number of users registered with this email.</summary>
+        int GetCountByEmail(string email);
+
+        /// <summary>Sets the user's IsOnline flag.</summary>
+        void UpdateOnline(int userId, bool online);
+
+        /// <summary>Stores the status (mood) row and makes it the user's CurrentMood, CurrentMoodUpdateTime = its UpdateTime.</summary>
+        void AddStatus(UserStatus status);
+
+        /// <summary>Records that the user has saved a new avatar (logo).</summary>
+        void SaveAvatar(int userId);
+
+        /// <summary>Updates the user's Profile row with profile's values; AccountService.UpdateProfile(AccountContract) fills profile.ID with the user's ID, so the row is found by that ID; true when a row was updated.</summary>
+        bool UpdateProfile(Profile profile);
+
+        /// <summary>The TrueName of the user with this id, null if none.</summary>
+        string GetTrueNameByUserId(int userId);
+
+        /// <summary>The user with this email, null if none.</summary>
+        User GetSingleByEmail(string email, Load loadWay);
+
+        /// <summary>The user with this id, null if none.</summary>
+        User GetSingleById(int id);
+
+        /// <summary>The user with this id, null if none.</summary>
+        User GetSingleById(int id, Load loadWay);
+
+        /// <summary>Counts exactly the users that GetAccountsByBasicInfo(city, sex, ...) lists.</summary>
+        int GetAccountCountByBasicInfo(string city, int sex);
+
+        /// <summary>Users whose profile city (Hometown) is city and whose Gender is sex, paged by startIndex and count.</summary>
+        List<User> GetAccountsByBasicInfo(string city, int sex, int startIndex, int count);
+
+        /// <summary>Users whose TrueName is name (AccountService.ExistName checks a name is taken with it).</summary>
+        List<User> GetAccountsByName(string name, Load loadWay);
+
+        /// <summary>Users whose TrueName contains name, paged by startIndex and count.</summary>
+        List<User> GetAccountsByName(string name, int startIndex, int count);
+
+        /// <summary>Ids of the users that GetAccountsByName(name, startIndex, count) matches, unpaged (the search counts them).</summary>
+        List<int> GetAccountIdsByName(string name);
+
+        /// <summary>The members of the org (through UserOrgMap).</summary>
+        List<User> GetAccountsByOrgId(int orgId, Load loadWay);
+
+        /// <summary>Updates the Contact row with contact's values; true when a row was updated.</summary>
+        bool UpdateContact(Contact contact);
+
+        /// <summary>Every Org row.</summary>
+        List<Org> SelectAllInfo();
+
+        /// <summary>The user's Profile, null if none.</summary>
+        Profile GetProfileInfo(int userId);
+
+        /// <summary>Number of the org's members (UserOrgMap) that are online (IsOnline).</summary>
+        int GetOnlineNumByOrg(int orgId);
+
+        /// <summary>Sets the user's RssAddress and BlogSource.</summary>
+        void UpdateRssAddressByUserId(int userId, string rssAddress, string blogSource);
+
+        /// <summary>Sets the user's LastLoginDate to now.</summary>
+        void UpdateLastLoginDate(int userId);
+
+        /// <summary>The RoleName of the user's first GameRole, null if the user has none.</summary>
+        string GetRoleNameByUserId(int userId);
+
+        /// <summary>A few users picked at random, never the user excludeUserId itself.</summary>
+        List<User> GetRandomUser(int excludeUserId);
+
+        /// <summary>The user's Contact, null if none.</summary>
+        Contact GetContact(int userId);
+
+        /// <summary>Updates these base fields of the user's Profile and their Is...Display flags; returns the outcome as text for the front end.</summary>
+        string UpdateBaseInfo(int userId, string gender, bool? ckGender, DateTime birthday, bool? ckBirthday, string constellation, bool? ckConstellation, string zodia, bool? ckZodia, string bloodType, bool? ckBloodType, string hometown, bool? ckHometown, string body, bool? ckBody, string emotional, bool? ckEmotional, string datingPurpose, bool? ckDatingPurpose, string currentStatus, bool? ckCurrentStatus);
+
+        /// <summary>Stores a UserGameMap row linking the user to the game (with the game's name and icon).</summary>
+        void AddUserGameMapInfo(int userId, int gameId);
+
+        /// <summary>Points the user's UserGameMap row at gameId (the game of the user's updated role).</summary>
+        void UpdateUserGameMap(int userId, int gameId);
+    }
+}
