@@ -3,6 +3,14 @@ namespace RenneDor.Dornevik.BusinessServices
     using RenneDor.Dornevik.BusinessServices.feed;
     using RenneDor.Dornevik.BusinessServices.mail;
     using RenneDor.Dornevik.TemplateEngine;
+    using RenneDor.Dornevik.BusinessServices.EventMessages;
+    using RenneDor.Dornevik.Core.EventMessages;
+    using RenneDor.Dornevik.DataProvider;
+    using RenneDor.Dornevik.MailModule;
+    using RenneDor.Dornevik.BusinessServices.Mail;
+    using RenneDor.Dornevik.Advertise;
+
+    using Ninject;
 
     using Ninject.Modules;
 
@@ -88,6 +96,21 @@ namespace RenneDor.Dornevik.BusinessServices
 
             //公共服务
             this.Bind<SharedService> ().ToSelf ().InSingletonScope ();
+
+            //标签、邮件生成与广告：服务的构造函数要用到
+            this.Bind<TagService>().ToSelf().InSingletonScope();
+            this.Bind<MailGeneratorFactory>().ToSelf().InSingletonScope();
+            this.Bind<AdvertiseProvider>().ToSelf().InSingletonScope();
+
+            //会话与消息总线
+            this.Bind<ISessionProvider>().To<DefaultSessionProvider>();
+            this.Bind<MessageBus>().ToMethod(context =>
+            {
+                var bus = new MessageBus();
+                bus.Subscribe<AddFeedMessage>(new AddFeedHandler(context.Kernel.Get<IFeedRepository>()).Handle);
+                bus.Subscribe<ONOMailMessage>(message => MailSender.Send(message.Config, message.Mail.ToMailMessage()));
+                return bus;
+            }).InSingletonScope();
 
         }
     }

@@ -24,10 +24,10 @@ psql_pg -tc "select 1 from pg_roles where rolname='dornevik'" | grep -q 1 \
     || psql_pg -c "create role dornevik login password 'dornevik'"
 psql_pg -tc "select 1 from pg_database where datname='dornevik'" | grep -q 1 \
     || psql_pg -c "create database dornevik owner dornevik"
-PGPASSWORD=dornevik psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U dornevik -d dornevik -f DataProvider/schema.sql >/dev/null
+PGOPTIONS=--client-min-messages=warning PGPASSWORD=dornevik psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U dornevik -d dornevik -f DataProvider/schema.sql >/dev/null
 
 # mail sink: each mail becomes a file in $MAILDIR/new
-mkdir -p "$MAILDIR"
+mkdir -p "$MAILDIR/tmp" "$MAILDIR/new" "$MAILDIR/cur"
 if ! (exec 3<>/dev/tcp/127.0.0.1/2525) 2>/dev/null; then
     nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$MAILDIR" \
         >/tmp/dornevik-mail.log 2>&1 &

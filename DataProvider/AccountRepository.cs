@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using RenneDor.Dornevik.DataEntities;
+using RenneDor.Dornevik.DataProvider.Enumeration;
+
+namespace RenneDor.Dornevik.DataProvider
+{
+    public class AccountRepository : Repository, IAccountRepository
+    {
+        public User InsertUser(User user)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void UppdateDefaultProfileAndContact_Userid(int userId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool ChangePassword(string email, string encodedPassword)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetCountByEmail(string email)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void UpdateOnline(int userId, bool online)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void AddStatus(UserStatus status)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SaveAvatar(int userId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool UpdateProfile(Profile profile)
+        {
+            throw new NotImplementedException();
+        }
+
+        public string GetTrueNameByUserId(int userId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public User GetSingleByEmail(string email, Load loadWay)
+        {
+            throw new NotImplementedException();
+        }
+
+        public User GetSingleById(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public User GetSingleById(int id, Load loadWay)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetAccountCountByBasicInfo(string city, int sex)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<User> GetAccountsByBasicInfo(string city, int sex, int startIndex, int count)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<User> GetAccountsByName(string name, Load loadWay)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<User> GetAccountsByName(string name, int startIndex, int count)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<int> GetAccountIdsByName(string name)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<User> GetAccountsByOrgId(int orgId, Load loadWay)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool UpdateContact(Contact contact)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<Org> SelectAllInfo()
+        {
+            throw new NotImplementedException();
+        }
+
+        public Profile GetProfileInfo(int userId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetOnlineNumByOrg(int orgId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void UpdateRssAddressByUserId(int userId, string rssAddress, string blogSource)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void UpdateLastLoginDate(int userId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public string GetRoleNameByUserId(int userId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<User> GetRandomUser(int excludeUserId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public Contact GetContact(int userId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public string UpdateBaseInfo(int userId, string gender, bool? ckGender, DateTime birthday, bool? ckBirthday, string constellation, bool? ckConstellation, string zodia, bool? ckZodia, string bloodType, bool? ckBloodType, string hometown, bool? ckHometown, string body, bool? ckBody, string emotional, bool? ckEmotional, string datingPurpose, bool? ckDatingPurpose, string currentStatus, bool? ckCurrentStatus)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void AddUserGameMapInfo(int userId, int gameId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void UpdateUserGameMap(int userId, int gameId)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using RenneDor.Dornevik.DataEntities;
+
+namespace RenneDor.Dornevik.DataProvider
+{
+    public class GameAreaRepository : Repository, IGameAreaRepository
+    {
+        public List<GameArea> GetGameAreaByGameId(int gameId)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

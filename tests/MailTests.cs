@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Ninject;
+using RenneDor.Dornevik.BusinessServices;
+using RenneDor.Dornevik.DataProvider;
+using RenneDor.Dornevik.BusinessServices.Mail;
+using RenneDor.Dornevik.BusinessServices.mail;
+using RenneDor.Dornevik.Core;
+using Xunit;
+
+namespace RenneDor.Dornevik.Tests
+{
+    public class MailTests : ServiceTest
+    {
+        public MailTests(ServicesFixture fixture) : base(fixture) { }
+
+        private static string NewAddress()
+        {
+            return Guid.NewGuid().ToString("N") + "@mail.test";
+        }
+
+        private Mailbox Send(MailParam param)
+        {
+            param.ToAddress = NewAddress();
+            Assert.Equal(DorbeRioErrorMessage.ONO_EMAIL_SUCCESS, Get<EMailService>().Send(param));
+            var mail = Assert.Single(Mailbox.Sent(param.ToAddress));
+            return mail;
+        }
+
+        [Fact]
+        public void EachCategoryArrivesRenderedFromItsTemplate()
+        {
+            var register = Send(new MailParam { Category = MailCategory.Register, UserName = "小明", UserID = 42 });
+            Assert.Equal("欢迎注册ono!", register.Subject);
+            Assert.Contains("小明", register.Body);
+            Assert.Contains("用户编号 42", register.Body);
+
+            var reset = Send(new MailParam { Category = MailCategory.ResetPassword, UserName = "张三", Password = "pw-hash" });
+            Assert.Equal("ono重置密码", reset.Subject);
+            Assert.Contains("张三", reset.Body);
+            Assert.Contains("pw-hash", reset.Body);
+            Assert.Contains("http://localhost:2416/Account/ResetPassword/", reset.Body);
+
+            var invite = Send(new MailParam { Category = MailCategory.Invite, UserName = "李四", UserID = 7 });
+            Assert.Equal("你的好友邀请你加入ONO", invite.Subject);
+            Assert.Contains("/user/?userID=7'>李四</a>", invite.Body);
+
+            var find = Send(new MailParam { Category = MailCategory.FindPassword, userPassword = "secret9" });
+            Assert.Equal("ono找回密码提示!", find.Subject);
+            Assert.Contains("secret9", find.Body);
+
+            var welcome = Send(new MailParam { Category = MailCategory.RegisterSuccess, UserName = "王五" });
+            Assert.Equal("ono注册成功提示!", welcome.Subject);
+            Assert.Contains("王五", welcome.Body);
+            Assert.Contains(welcome.To, welcome.Body);
+            Assert.DoesNotContain("${", welcome.Body);
+        }
+
+        [Fact]
+        public void SendListSendsEach()
+        {
+            var first = NewAddress();
+            var second = NewAddress();
+            Get<EMailService>().Send(new List<MailParam>
+                {
+                    new MailParam { Category = MailCategory.Invite, ToAddress = first, UserName = "a" },
+                    new MailParam { Category = MailCategory.Other, ToAddress = NewAddress() },
+                    new MailParam { Category = MailCategory.Invite, ToAddress = second, UserName = "b" }
+                });
+
+            Assert.Single(Mailbox.Sent(first));
+            Assert.Single(Mailbox.Sent(second));
+        }
+
+        [Fact]
+        public void UnknownCategoryAndUnreachableServerFail()
+        {
+            var service = Get<EMailService>();
+            Assert.Equal(DorbeRioErrorMessage.ONO_EMAIL_FAILED, service.Send(new MailParam { Category = MailCategory.Other, ToAddress = NewAddress() }));
+
+            // a host whose settings point at a mail server that does not answer
+            var config = Path.Combine(Path.GetTempPath(), "unreachable-mail.config");
+            File.WriteAllText(config, File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
+                .Replace("\"EmailPort\" value=\"2525\"", "\"EmailPort\" value=\"1\""));
+            var host = AppDomain.CreateDomain("unreachable", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            try
+            {
+                var sender = (OtherHost)host.CreateInstanceAndUnwrap(typeof(OtherHost).Assembly.FullName, typeof(OtherHost).FullName);
+                var address = NewAddress();
+                Assert.Equal(DorbeRioErrorMessage.ONO_EMAIL_FAILED, sender.Send(address));
+                Assert.Empty(Mailbox.Sent(address));
+            }
+            finally
+            {
+                AppDomain.Unload(host);
+            }
+        }
+
+        public class OtherHost : MarshalByRefObject
+        {
+            public int Send(string address)
+            {
+                var kernel = new StandardKernel(new DorbeRioServiceBindingModule(), new DataProviderBindingModule());
+                return kernel.Get<EMailService>().Send(new MailParam { Category = MailCategory.Invite, ToAddress = address });
+            }
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.SessionState;
+using Ninject;
+using Npgsql;
+using RenneDor.Dornevik.BusinessServices;
+using RenneDor.Dornevik.Core.Common;
+using RenneDor.Dornevik.DataProvider;
+using Xunit;
+
+namespace RenneDor.Dornevik.Tests
+{
+    /// <summary>
+    /// Reloads schema.sql into the database and builds the kernel as the program does.
+    /// </summary>
+    public class ServicesFixture
+    {
+        public IKernel Kernel { get; private set; }
+
+        public ServicesFixture()
+        {
+            var schema = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql"));
+            using (var db = new NpgsqlConnection(AppSettings.ConnectionString))
+            {
+                db.Open();
+                new NpgsqlCommand(schema, db).ExecuteNonQuery();
+            }
+            Kernel = new StandardKernel(new DorbeRioServiceBindingModule(), new DataProviderBindingModule());
+        }
+    }
+
+    [CollectionDefinition("services")]
+    public class ServicesCollection : ICollectionFixture<ServicesFixture>
+    {
+    }
+
+    /// <summary>
+    /// Each test runs in a new request of the web host, with an empty in-process session.
+    /// </summary>
+    [Collection("services")]
+    public abstract class ServiceTest
+    {
+        protected readonly IKernel Kernel;
+
+        protected ServiceTest(ServicesFixture fixture)
+        {
+            Kernel = fixture.Kernel;
+            // Mono's System.Web puts its web.config reader in place of App.config's, and outside a
+            // web server that reader finds no settings: App.config stays the host's configuration.
+            var configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            var appConfig = configSystem.GetValue(null);
+            var ctx = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(TextWriter.Null));
+            SessionStateUtility.AddHttpSessionStateToContext(ctx, new HttpSessionStateContainer("id", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            HttpContext.Current = ctx;
+            configSystem.SetValue(null, appConfig);
+        }
+
+        protected T Get<T>()
+        {
+            return Kernel.Get<T>();
+        }
+    }
+}
