@@ -9,12 +9,27 @@ namespace RenneDor.Dornevik.DataProvider
     {
         public User InsertUser(User user)
         {
-            throw new NotImplementedException();
+            Insert(user, "Users");
+            user.Profile.ID = user.ID;
+            Insert(user.Profile);
+            user.Contact.ID = user.ID;
+            Insert(user.Contact);
+            foreach (var group in user.FriendGroups)
+            {
+                group.UserId = user.ID;
+                Insert(group);
+            }
+            foreach (var code in user.VerifyCodes)
+            {
+                code.UserId = user.ID;
+                Insert(code);
+            }
+            return user;
         }
 
         public void UppdateDefaultProfileAndContact_Userid(int userId)
         {
-            throw new NotImplementedException();
+            Execute("update Profile set UserId = @userId where ID = @userId; update Contact set UserId = @userId where ID = @userId", new { userId });
         }
 
         public bool ChangePassword(string email, string encodedPassword)
@@ -29,7 +44,7 @@ namespace RenneDor.Dornevik.DataProvider
 
         public void UpdateOnline(int userId, bool online)
         {
-            throw new NotImplementedException();
+            Execute("update Users set IsOnline = @online where ID = @userId", new { userId, online });
         }
 
         public void AddStatus(UserStatus status)
@@ -54,17 +69,17 @@ namespace RenneDor.Dornevik.DataProvider
 
         public User GetSingleByEmail(string email, Load loadWay)
         {
-            throw new NotImplementedException();
+            return SingleUser("where u.Email = @email", new { email });
         }
 
         public User GetSingleById(int id)
         {
-            throw new NotImplementedException();
+            return SingleUser("where u.ID = @id", new { id });
         }
 
         public User GetSingleById(int id, Load loadWay)
         {
-            throw new NotImplementedException();
+            return GetSingleById(id);
         }
 
         public int GetAccountCountByBasicInfo(string city, int sex)
@@ -124,7 +139,7 @@ namespace RenneDor.Dornevik.DataProvider
 
         public void UpdateLastLoginDate(int userId)
         {
-            throw new NotImplementedException();
+            Execute("update Users set LastLoginDate = now() where ID = @userId", new { userId });
         }
 
         public string GetRoleNameByUserId(int userId)

@@ -53,7 +53,7 @@ namespace RenneDor.Dornevik.DataProvider
 
         public void Insert(Approve approve)
         {
-            throw new NotImplementedException();
+            Insert<Approve>(approve);
         }
 
         public int GetApproveCountByToId(int toUserId)
@@ -78,7 +78,7 @@ namespace RenneDor.Dornevik.DataProvider
 
         public Approve GetMessagesInfo(int toUserId)
         {
-            throw new NotImplementedException();
+            return Single<Approve>("select * from Approve where ToUserID = @toUserId order by SentDate desc, ID desc limit 1", new { toUserId });
         }
     }
 }

@@ -14,7 +14,7 @@ namespace RenneDor.Dornevik.DataProvider
 
         public void AddAuth(int userId, int category, int access)
         {
-            throw new NotImplementedException();
+            Insert(new IndividualPopedom { UserId = userId, Category = category, Access = access });
         }
 
         public bool UpdateAuth(int userId, int category, int access)

@@ -6,6 +6,7 @@ using System.Web;
 using System.Web.SessionState;
 using Ninject;
 using Npgsql;
+using RenneDor.Dornevik.BusinessObjects;
 using RenneDor.Dornevik.BusinessServices;
 using RenneDor.Dornevik.Core.Common;
 using RenneDor.Dornevik.DataProvider;
@@ -61,6 +62,20 @@ namespace RenneDor.Dornevik.Tests
         protected T Get<T>()
         {
             return Kernel.Get<T>();
+        }
+
+        /// <summary>Registers a new account with an address of its own.</summary>
+        protected AccountContract NewUser(string trueName = "玩家")
+        {
+            var email = Guid.NewGuid().ToString("N") + "@user.test";
+            return Get<AccountService>().Register(new AccountContract { Email = email, Password = "secret", TrueName = trueName });
+        }
+
+        /// <summary>Signs the account in, as the web front end does after ValidateUser.</summary>
+        protected AccountContract SignIn(AccountContract account)
+        {
+            Get<ContextService>().User = account;
+            return account;
         }
     }
 }
