@@ -1,4 +1,5 @@
 using System;
+using RenneDor.Dornevik.DataEntities;
 
 namespace RenneDor.Dornevik.DataProvider
 {
@@ -6,12 +7,12 @@ namespace RenneDor.Dornevik.DataProvider
     {
         public void Add(int blogId, int cId, int cType, DateTime updateTime)
         {
-            throw new NotImplementedException();
+            Insert(new BlogType { BlogId = blogId, CId = cId, CType = cType, UpdateTime = updateTime });
         }
 
         public void Delete(int blogId)
         {
-            throw new NotImplementedException();
+            Execute("delete from BlogType where BlogId = @blogId", new { blogId });
         }
     }
 }

@@ -18,7 +18,7 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>The user's blogs, newest first, paged by startIndex and count.</summary>
         List<Blog> GetBlogs(int userId, int startIndex, int count);
 
-        /// <summary>The blogs of friendUserId that myUserId may see (by each blog's Access and whether the two are friends), newest first, paged.</summary>
+        /// <summary>The blogs of friendUserId that myUserId may see (by each blog's Access, a PrivacyType number, and whether the two are friends), newest first, paged.</summary>
         List<Blog> GetBlogByFriendId(int myUserId, int friendUserId, int startIndex, int count);
 
         /// <summary>Counts exactly the blogs that GetBlogByFriendId lists.</summary>
@@ -39,7 +39,7 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>The blog with this id, null if none.</summary>
         Blog GetBlog(int blogId);
 
-        /// <summary>The latest top visits of this type (CIdType number) to userId, newest first.</summary>
+        /// <summary>The latest top visits of this type (CIdType number) to userId (VisitedUserID), newest first.</summary>
         List<Visited> GetTopVisitor(int userId, int top, int type);
 
         /// <summary>Visits of this type (CIdType number) to userId, newest first, paged.</summary>
@@ -51,13 +51,13 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Adds one to the blog's ReadCount.</summary>
         void UpdateReadCount(int blogId);
 
-        /// <summary>The user's blogs published in the given month, newest first, paged.</summary>
+        /// <summary>The user's blogs published in the given month ("yyyy-MM"), newest first, paged.</summary>
         List<Blog> NowMonthBlogs(string month, int userId, int startIndex, int count);
 
         /// <summary>Counts exactly the blogs that NowMonthBlogs lists.</summary>
         int NowMonthBlogsCount(string month, int userId);
 
-        /// <summary>The top (most read) blogs on serverId.</summary>
+        /// <summary>The ten most read blogs on serverId.</summary>
         List<Blog> GetTopBlog(int serverId);
 
         /// <summary>Stores the blogs and returns them with their IDs.</summary>

@@ -1,5 +1,6 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
+using Dapper;
 using RenneDor.Dornevik.DataEntities;
 
 namespace RenneDor.Dornevik.DataProvider
@@ -8,27 +9,31 @@ namespace RenneDor.Dornevik.DataProvider
     {
         public void AddShip(int userId, int tagId)
         {
-            throw new NotImplementedException();
+            Insert(new UserCustomTag { UserID = userId, TagID = tagId });
         }
 
         public bool DelShip(int userId, int tagId)
         {
-            throw new NotImplementedException();
+            return Execute("delete from UserCustomTag where UserID = @userId and TagID = @tagId", new { userId, tagId }) > 0;
         }
 
         public void DelShip(int userTagRelationId)
         {
-            throw new NotImplementedException();
+            Execute("delete from UserCustomTag where ID = @userTagRelationId", new { userTagRelationId });
         }
 
         public List<UserCustomTag> GetUserCustomTag(int userId)
         {
-            throw new NotImplementedException();
+            using (var db = Open())
+            {
+                return db.Query<UserCustomTag, Tag, UserCustomTag>("select u.*, t.* from UserCustomTag u join Tag t on t.ID = u.TagID where u.UserID = @userId order by u.ID",
+                    (u, t) => { u.Tag = t; return u; }, new { userId }).ToList();
+            }
         }
 
         public void UpdateShip(int userTagRelationId, int tagId)
         {
-            throw new NotImplementedException();
+            Execute("update UserCustomTag set TagID = @tagId where ID = @userTagRelationId", new { userTagRelationId, tagId });
         }
     }
 }

@@ -224,6 +224,13 @@ create table OrgServerMap (
     ServerName text
 );
 
+create table Photo (
+    ID serial primary key,
+    UserId integer not null default 0,
+    FullPath text,
+    CreateDate timestamp not null default now()
+);
+
 create table Profile (
     ID serial primary key,
     UserId integer not null default 0,
@@ -323,7 +330,7 @@ create table Suggestion (
 
 create table Tag (
     ID serial primary key,
-    Name text
+    Name text unique
 );
 
 create table TagRelation (
@@ -333,6 +340,11 @@ create table TagRelation (
     TagType integer not null default 0,
     UpdateTime timestamp not null default now()
 );
+
+-- The system tags (a TagRelation of TagType.System = 3): 热门 marks a recommended blog
+-- (BlogService.GetBlogByOrgId), 图片, 视频 and 新闻 are the default tags of TagService.GetDefaultTag.
+insert into Tag (Name) values ('热门'), ('图片'), ('视频'), ('新闻');
+insert into TagRelation (TagID, TagType) select ID, 3 from Tag order by ID;
 
 create table Users (
     ID serial primary key,

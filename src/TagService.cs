@@ -425,11 +425,11 @@ namespace RenneDor.Dornevik.BusinessServices
             string tag;
             TagType tagType;
             // The default tag is chosen from the content, and AddTag returns its id; the relation
-            // is built here but not saved.
+            // is built here but not saved. The name's trailing comma is trimmed as CheckAndBulid does.
             GetDefaultTag(content, out tag, out tagType);
             var tags = new TagRelation
                 {
-                    TagID = _tagRepository.AddTag(tag).Value,
+                    TagID = _tagRepository.AddTag(tag.TrimEnd(',')).Value,
                     TagableID = tagableId,
                     TagType = (int)tagType,
                     UpdateTime = DateTime.Now

@@ -5,5 +5,9 @@ namespace RenneDor.Dornevik.BusinessObjects.Enumeration
     /// </summary>
     public enum SharedType
     {
+        /// <summary>
+        /// 博客（SharedService.AddShared 分享的对象）
+        /// </summary>
+        Blog = 1
     }
 }
