@@ -26,6 +26,7 @@ namespace RenneDor.Dornevik.DataProvider
             this.Bind<IModuleRepository>().To<ModuleRepository>();
             this.Bind<IMoodRepository>().To<MoodRepository>();
             this.Bind<IOrgRepository>().To<OrgRepository>();
+            this.Bind<IPhotoRepository>().To<PhotoRepository>();
             this.Bind<IRoleRepository>().To<RoleRepository>();
             this.Bind<IServerNewsRepository>().To<ServerNewsRepository>();
             this.Bind<IServerRepository>().To<ServerRepository>();
