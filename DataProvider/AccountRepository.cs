@@ -49,7 +49,8 @@ namespace RenneDor.Dornevik.DataProvider
 
         public void AddStatus(UserStatus status)
         {
-            throw new NotImplementedException();
+            Insert(status);
+            Execute("update Users set CurrentMood = @Content, CurrentMoodUpdateTime = @UpdateTime where ID = @UserId", status);
         }
 
         public void SaveAvatar(int userId)
@@ -144,7 +145,7 @@ namespace RenneDor.Dornevik.DataProvider
 
         public string GetRoleNameByUserId(int userId)
         {
-            throw new NotImplementedException();
+            return Scalar<string>("select RoleName from GameRole where userId = @userId order by ID limit 1", new { userId });
         }
 
         public List<User> GetRandomUser(int excludeUserId)

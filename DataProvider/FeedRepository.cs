@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Dapper;
 using RenneDor.Dornevik.DataEntities;
@@ -20,32 +19,35 @@ namespace RenneDor.Dornevik.DataProvider
 
         public IEnumerable<Feed> FindAllFeeds(int userId)
         {
-            throw new NotImplementedException();
+            return Query<Feed>(Mine + " order by CreateDate desc, ID desc", new { userId });
         }
 
         public IEnumerable<Feed> FindAllFeeds(int userId, int startIndex, int count)
         {
-            throw new NotImplementedException();
+            return Query<Feed>(Mine + " order by CreateDate desc, ID desc offset @startIndex limit @count", new { userId, startIndex, count });
         }
 
         public IEnumerable<Feed> FindFeeds(int userId, int category)
         {
-            throw new NotImplementedException();
+            return Query<Feed>(Mine + " and Category = @category order by CreateDate desc, ID desc", new { userId, category });
         }
 
         public IEnumerable<Feed> FindFeeds(int userId, int category, int startIndex, int count)
         {
-            throw new NotImplementedException();
+            return Query<Feed>(Mine + " and Category = @category order by CreateDate desc, ID desc offset @startIndex limit @count", new { userId, category, startIndex, count });
         }
 
         public IEnumerable<Feed> FindHimSelfFeeds(int userId, int startIndex, int count)
         {
-            throw new NotImplementedException();
+            return Query<Feed>("select * from Feed where UserId = @userId and FromUserId = @userId order by CreateDate desc, ID desc offset @startIndex limit @count", new { userId, startIndex, count });
         }
 
         public bool DeleteFeedById(int feedId)
         {
-            throw new NotImplementedException();
+            return Execute("delete from Feed where ID = @feedId", new { feedId }) > 0;
         }
+
+        /// <summary>The rows in the user's list and in the lists of the user's confirmed friends.</summary>
+        private const string Mine = "select * from Feed where (UserId = @userId or UserId in (select FriendId from Friendship where UserId = @userId and IsConfirmed))";
     }
 }

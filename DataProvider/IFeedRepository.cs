@@ -23,7 +23,7 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>As FindAllFeeds, only rows of this Category (FeedCategory number), paged by startIndex and count.</summary>
         IEnumerable<Feed> FindFeeds(int userId, int category, int startIndex, int count);
 
-        /// <summary>The rows the user acted in (FromUserId = userId), newest first, paged by startIndex and count.</summary>
+        /// <summary>The rows the user acted in, once each: those of the user's own list (UserId = FromUserId = userId), newest first, paged by startIndex and count.</summary>
         IEnumerable<Feed> FindHimSelfFeeds(int userId, int startIndex, int count);
 
         /// <summary>Deletes the feed row; true when one was deleted.</summary>

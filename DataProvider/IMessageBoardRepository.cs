@@ -12,7 +12,7 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Number of messages on toId's board of this kind.</summary>
         int GetMessageBoardCount(int toId, MsgBoardType msgType);
 
-        /// <summary>Number of unread (IsNew) messages on toId's board; a null msgType counts every kind.</summary>
+        /// <summary>Number of unread (IsNew) messages on toId's board; a null msgType counts those of a user's board (any kind but ByWho), since a user and an org may share an id.</summary>
         int GetNewMessageBoardCount(int toId, MessageType? msgType);
 
         /// <summary>Stores a new unread message from fromId on toId's board of this kind, sent now, and returns it with its ID.</summary>
@@ -24,7 +24,7 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Deletes the message of this kind; true when one was deleted.</summary>
         bool DeleteMessageBoard(int msgId, MsgBoardType msgType);
 
-        /// <summary>Marks as read (IsNew = false) the messages on the user's board in the page startIndex, count (newest first).</summary>
+        /// <summary>Marks as read (IsNew = false) the messages on the user's board (any kind but ByWho) in the page startIndex, count (newest first).</summary>
         void UpdateMessageBoardReadStatus(int userId, int startIndex, int count);
     }
 }

@@ -24,7 +24,7 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>The orgs with the most visits (CId = org id, CIdType = (int)VisitedType.Org) whose VisitedTime lies between startDate and endDate, most visited first, at most count.</summary>
         List<Org> GetHotOrg(DateTime startDate, DateTime endDate, int count);
 
-        /// <summary>The users with the most visits (VisitedUserID) whose VisitedTime lies between startDate and endDate, most visited first, at most count; each User with its GameRole, Profile and Contact.</summary>
+        /// <summary>The users with the most visits to their pages (VisitedUserID, CIdType = (int)CIdType.User) whose VisitedTime lies between startDate and endDate, most visited first, at most count; each User with its GameRole, Profile and Contact.</summary>
         List<User> GetHotUser(DateTime startDate, DateTime endDate, int count);
 
         /// <summary>The visitors of the user (CId = userId, CIdType = type) who came most often: one record per visitor (the latest), most visits first, at most top.</summary>

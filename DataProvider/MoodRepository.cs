@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using RenneDor.Dornevik.DataEntities;
 
@@ -8,22 +7,22 @@ namespace RenneDor.Dornevik.DataProvider
     {
         public void DeleteUserStatus(int moodId)
         {
-            throw new NotImplementedException();
+            Execute("delete from UserStatus where ID = @moodId", new { moodId });
         }
 
         public List<UserStatus> GetAllByUserId(int userId, int startIndex, int count)
         {
-            throw new NotImplementedException();
+            return Query<UserStatus>("select * from UserStatus where UserId = @userId order by UpdateTime desc, ID desc offset @startIndex limit @count", new { userId, startIndex, count });
         }
 
         public int GetAllByUserIdCount(int userId)
         {
-            throw new NotImplementedException();
+            return Scalar<int>("select count(*) from UserStatus where UserId = @userId", new { userId });
         }
 
         public UserStatus GetStatusById(int statusId)
         {
-            throw new NotImplementedException();
+            return Single<UserStatus>("select * from UserStatus where ID = @statusId", new { statusId });
         }
     }
 }
