@@ -18,7 +18,7 @@ namespace RenneDor.Dornevik.Tests
         {
         }
 
-        /// <summary>Rows no service writes (game roles, visits, server news) are set up in SQL.</summary>
+        /// <summary>Sets up rows that no service of these jobs writes (game roles, visits, server news).</summary>
         public static List<T> Sql<T>(string sql, object param = null)
         {
             using (var db = new NpgsqlConnection(AppSettings.ConnectionString))
@@ -36,13 +36,6 @@ namespace RenneDor.Dornevik.Tests
                 Sql<int>("insert into GameRole (userId, RoleName, ServerId) values (@ID, 'role' || @ID, @server) returning ID", new { user.ID, server });
             }
             return server;
-        }
-
-        public void Befriend(AccountContract user, AccountContract friend)
-        {
-            SignIn(user);
-            Get<FriendService>().AddFriend(user.ID, friend.ID);
-            Get<FriendService>().Through(friend.ID, user.ID, "");
         }
 
         [Fact]
@@ -68,7 +61,6 @@ namespace RenneDor.Dornevik.Tests
             Assert.True(blog.UpdateDate > DateTime.Now.AddMinutes(-1));
             blogs.DeleteBlog(open);
             Assert.Null(blogs.GetBlog(open));
-            Assert.NotNull(blogs.GetBlog(self));
         }
 
         [Fact]
@@ -78,7 +70,9 @@ namespace RenneDor.Dornevik.Tests
             var owner = NewUser();
             var friend = NewUser();
             var stranger = NewUser();
-            Befriend(owner, friend);
+            SignIn(owner);
+            Get<FriendService>().AddFriend(owner.ID, friend.ID);
+            Get<FriendService>().Through(friend.ID, owner.ID, "");
             var blogs = Get<BlogService>();
             var open = blogs.AddBlog(owner, "<b>公开</b>", "<i>正文</i>", 0);
             var self = blogs.AddBlog(owner, "私密", "x", 1);

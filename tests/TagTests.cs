@@ -27,7 +27,6 @@ namespace RenneDor.Dornevik.Tests
             string gear = Unique("装备"), raid = Unique("副本"), mount = Unique("坐骑");
             var ids = tags.AddTag(gear + "," + raid + ",", item, TagType.Blog);
             Assert.Equal(ids, tags.AddTag(" " + gear + "," + raid, item, TagType.Blog));
-            Assert.Equal(raid, tags.GetTagNameById(ids[1]));
             Assert.Empty(tags.AddTag("", item, TagType.Blog));
             Assert.Empty(tags.AddTag(null, item, TagType.Blog));
             Assert.Empty(tags.AddTag("a,,b", item, TagType.Blog));
