@@ -32,6 +32,8 @@ namespace RenneDor.Dornevik.DataEntities
         public string RssAddress { get; set; }
         public DateTime? JoinOrgTime { get; set; }
         public string RoleName { get; set; }
+        /// <summary>When the user last saved an avatar (logo), null if never.</summary>
+        public DateTime? AvatarUpdateTime { get; set; }
         public Profile Profile { get; set; }
         public Contact Contact { get; set; }
         public EntitySet<GameRole> GameRole { get; set; }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using RenneDor.Dornevik.DataEntities;
 using RenneDor.Dornevik.DataProvider.Enumeration;
 
@@ -7,6 +8,9 @@ namespace RenneDor.Dornevik.DataProvider
 {
     public class AccountRepository : Repository, IAccountRepository
     {
+        /// <summary>The users whose profile has this Hometown (city) and Gender (sex).</summary>
+        private const string BasicInfo = "join Profile p on p.UserId = u.ID where p.Hometown = @city and p.Gender = cast(@sex as text)";
+
         public User InsertUser(User user)
         {
             Insert(user, "Users");
@@ -34,12 +38,12 @@ namespace RenneDor.Dornevik.DataProvider
 
         public bool ChangePassword(string email, string encodedPassword)
         {
-            throw new NotImplementedException();
+            return Execute("update Users set Password = @encodedPassword where Email = @email", new { email, encodedPassword }) > 0;
         }
 
         public int GetCountByEmail(string email)
         {
-            throw new NotImplementedException();
+            return Scalar<int>("select count(*) from Users where Email = @email", new { email });
         }
 
         public void UpdateOnline(int userId, bool online)
@@ -49,22 +53,24 @@ namespace RenneDor.Dornevik.DataProvider
 
         public void AddStatus(UserStatus status)
         {
-            throw new NotImplementedException();
+            Insert(status);
+            Execute("update Users set CurrentMood = @Content, CurrentMoodUpdateTime = @UpdateTime where ID = @UserId", status);
         }
 
         public void SaveAvatar(int userId)
         {
-            throw new NotImplementedException();
+            Execute("update Users set AvatarUpdateTime = now() where ID = @userId", new { userId });
         }
 
         public bool UpdateProfile(Profile profile)
         {
-            throw new NotImplementedException();
+            var columns = typeof(Profile).GetProperties().Select(p => p.Name).Where(c => c != "ID" && c != "UserId");
+            return Execute("update Profile set " + string.Join(", ", columns.Select(c => c + " = coalesce(@" + c + ", " + c + ")")) + " where ID = @ID", profile) > 0;
         }
 
         public string GetTrueNameByUserId(int userId)
         {
-            throw new NotImplementedException();
+            return Scalar<string>("select TrueName from Users where ID = @userId", new { userId });
         }
 
         public User GetSingleByEmail(string email, Load loadWay)
@@ -84,27 +90,27 @@ namespace RenneDor.Dornevik.DataProvider
 
         public int GetAccountCountByBasicInfo(string city, int sex)
         {
-            throw new NotImplementedException();
+            return Scalar<int>("select count(*) from Users u " + BasicInfo, new { city, sex });
         }
 
         public List<User> GetAccountsByBasicInfo(string city, int sex, int startIndex, int count)
         {
-            throw new NotImplementedException();
+            return Users(BasicInfo + " order by u.ID offset @startIndex limit @count", new { city, sex, startIndex, count });
         }
 
         public List<User> GetAccountsByName(string name, Load loadWay)
         {
-            throw new NotImplementedException();
+            return Users("where u.TrueName = @name order by u.ID", new { name });
         }
 
         public List<User> GetAccountsByName(string name, int startIndex, int count)
         {
-            throw new NotImplementedException();
+            return Users("where u.TrueName like '%' || @name || '%' order by u.ID offset @startIndex limit @count", new { name, startIndex, count });
         }
 
         public List<int> GetAccountIdsByName(string name)
         {
-            throw new NotImplementedException();
+            return Query<int>("select ID from Users where TrueName like '%' || @name || '%' order by ID", new { name });
         }
 
         public List<User> GetAccountsByOrgId(int orgId, Load loadWay)
@@ -114,7 +120,7 @@ namespace RenneDor.Dornevik.DataProvider
 
         public bool UpdateContact(Contact contact)
         {
-            throw new NotImplementedException();
+            return Update(contact);
         }
 
         public List<Org> SelectAllInfo()
@@ -124,7 +130,7 @@ namespace RenneDor.Dornevik.DataProvider
 
         public Profile GetProfileInfo(int userId)
         {
-            throw new NotImplementedException();
+            return Single<Profile>("select * from Profile where UserId = @userId", new { userId });
         }
 
         public int GetOnlineNumByOrg(int orgId)
@@ -134,7 +140,7 @@ namespace RenneDor.Dornevik.DataProvider
 
         public void UpdateRssAddressByUserId(int userId, string rssAddress, string blogSource)
         {
-            throw new NotImplementedException();
+            Execute("update Users set RssAddress = @rssAddress, BlogSource = @blogSource where ID = @userId", new { userId, rssAddress, blogSource });
         }
 
         public void UpdateLastLoginDate(int userId)
@@ -144,32 +150,36 @@ namespace RenneDor.Dornevik.DataProvider
 
         public string GetRoleNameByUserId(int userId)
         {
-            throw new NotImplementedException();
+            return Scalar<string>("select RoleName from GameRole where userId = @userId order by ID limit 1", new { userId });
         }
 
         public List<User> GetRandomUser(int excludeUserId)
         {
-            throw new NotImplementedException();
+            return Users("where u.ID <> @excludeUserId order by random() limit 6", new { excludeUserId });
         }
 
         public Contact GetContact(int userId)
         {
-            throw new NotImplementedException();
+            return Single<Contact>("select * from Contact where UserId = @userId", new { userId });
         }
 
         public string UpdateBaseInfo(int userId, string gender, bool? ckGender, DateTime birthday, bool? ckBirthday, string constellation, bool? ckConstellation, string zodia, bool? ckZodia, string bloodType, bool? ckBloodType, string hometown, bool? ckHometown, string body, bool? ckBody, string emotional, bool? ckEmotional, string datingPurpose, bool? ckDatingPurpose, string currentStatus, bool? ckCurrentStatus)
         {
-            throw new NotImplementedException();
+            var changed = Execute("update Profile set Gender = @gender, IsGenderDisplay = @ckGender, Birthday = @birthday, IsBirthdayDisplay = @ckBirthday, Constellation = @constellation, IsConstellationDisplay = @ckConstellation, " +
+                "Zodia = @zodia, IsZodiaDisplay = @ckZodia, BloodType = @bloodType, IsBloodTypeDisplay = @ckBloodType, Hometown = @hometown, IsHometownDisplay = @ckHometown, Body = @body, IsBodyDisplay = @ckBody, " +
+                "Emotional = @emotional, IsEmotionalDisplay = @ckEmotional, DatingPurpose = @datingPurpose, IsDatingPurposeDisplay = @ckDatingPurpose, CurrentStatus = @currentStatus, IsCurrentStatusDisplay = @ckCurrentStatus where UserId = @userId",
+                new { userId, gender, ckGender, birthday, ckBirthday, constellation, ckConstellation, zodia, ckZodia, bloodType, ckBloodType, hometown, ckHometown, body, ckBody, emotional, ckEmotional, datingPurpose, ckDatingPurpose, currentStatus, ckCurrentStatus });
+            return changed > 0 ? "true" : "false";
         }
 
         public void AddUserGameMapInfo(int userId, int gameId)
         {
-            throw new NotImplementedException();
+            Execute("insert into UserGameMap (UserId, GameId, GameName, GameIcon) select @userId, ID, Name, GameIcon from Game where ID = @gameId", new { userId, gameId });
         }
 
         public void UpdateUserGameMap(int userId, int gameId)
         {
-            throw new NotImplementedException();
+            Execute("update UserGameMap m set GameId = g.ID, GameName = g.Name, GameIcon = g.GameIcon from Game g where g.ID = @gameId and m.UserId = @userId", new { userId, gameId });
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using RenneDor.Dornevik.BusinessObjects.Enumeration;
 using RenneDor.Dornevik.DataEntities;
@@ -9,7 +8,7 @@ namespace RenneDor.Dornevik.DataProvider
     {
         public List<IndividualPopedom> GetAuth(int userId)
         {
-            throw new NotImplementedException();
+            return Query<IndividualPopedom>("select * from IndividualPopedom where UserId = @userId order by Category", new { userId });
         }
 
         public void AddAuth(int userId, int category, int access)
@@ -19,12 +18,12 @@ namespace RenneDor.Dornevik.DataProvider
 
         public bool UpdateAuth(int userId, int category, int access)
         {
-            throw new NotImplementedException();
+            return Execute("update IndividualPopedom set Access = @access where UserId = @userId and Category = @category", new { userId, category, access }) > 0;
         }
 
         public int GetAccessPopedom(AuthCategory category, int userId)
         {
-            throw new NotImplementedException();
+            return Scalar<int>("select Access from IndividualPopedom where UserId = @userId and Category = @category", new { userId, category = (int)category });
         }
     }
 }

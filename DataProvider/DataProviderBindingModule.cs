@@ -16,6 +16,7 @@ namespace RenneDor.Dornevik.DataProvider
             this.Bind<IBlogTypeRepository>().To<BlogTypeRepository>();
             this.Bind<ICommentRepository>().To<CommentRepository>();
             this.Bind<IFeedRepository>().To<FeedRepository>();
+            this.Bind<IFriendGroupRepository>().To<FriendGroupRepository>();
             this.Bind<IFriendRepository>().To<FriendRepository>();
             this.Bind<IGameAreaRepository>().To<GameAreaRepository>();
             this.Bind<IGameRepository>().To<GameRepository>();

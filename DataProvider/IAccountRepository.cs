@@ -28,10 +28,10 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Stores the status (mood) row and makes it the user's CurrentMood, CurrentMoodUpdateTime = its UpdateTime.</summary>
         void AddStatus(UserStatus status);
 
-        /// <summary>Records that the user has saved a new avatar (logo).</summary>
+        /// <summary>Records that the user has saved a new avatar (logo): sets the user's AvatarUpdateTime to now.</summary>
         void SaveAvatar(int userId);
 
-        /// <summary>Updates the user's Profile row with profile's values; AccountService.UpdateProfile(AccountContract) fills profile.ID with the user's ID, so the row is found by that ID; true when a row was updated.</summary>
+        /// <summary>Updates the user's Profile row with profile's values; AccountService.UpdateProfile(AccountContract) fills profile.ID with the user's ID, so the row is found by that ID; values left null keep the stored ones (that form fills only four); true when a row was updated.</summary>
         bool UpdateProfile(Profile profile);
 
         /// <summary>The TrueName of the user with this id, null if none.</summary>
@@ -49,13 +49,13 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Counts exactly the users that GetAccountsByBasicInfo(city, sex, ...) lists.</summary>
         int GetAccountCountByBasicInfo(string city, int sex);
 
-        /// <summary>Users whose profile city (Hometown) is city and whose Gender is sex, paged by startIndex and count.</summary>
+        /// <summary>Users whose profile city (Hometown) is city and whose Gender is sex (as text), by id, paged by startIndex and count.</summary>
         List<User> GetAccountsByBasicInfo(string city, int sex, int startIndex, int count);
 
         /// <summary>Users whose TrueName is name (AccountService.ExistName checks a name is taken with it).</summary>
         List<User> GetAccountsByName(string name, Load loadWay);
 
-        /// <summary>Users whose TrueName contains name, paged by startIndex and count.</summary>
+        /// <summary>Users whose TrueName contains name, by id, paged by startIndex and count.</summary>
         List<User> GetAccountsByName(string name, int startIndex, int count);
 
         /// <summary>Ids of the users that GetAccountsByName(name, startIndex, count) matches, unpaged (the search counts them).</summary>
@@ -85,13 +85,13 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>The RoleName of the user's first GameRole, null if the user has none.</summary>
         string GetRoleNameByUserId(int userId);
 
-        /// <summary>A few users picked at random, never the user excludeUserId itself.</summary>
+        /// <summary>Six users picked at random, never the user excludeUserId itself.</summary>
         List<User> GetRandomUser(int excludeUserId);
 
         /// <summary>The user's Contact, null if none.</summary>
         Contact GetContact(int userId);
 
-        /// <summary>Updates these base fields of the user's Profile and their Is...Display flags; returns the outcome as text for the front end.</summary>
+        /// <summary>Updates these base fields of the user's Profile and their Is...Display flags; returns the outcome as text for the front end: "true" when the profile was updated, else "false".</summary>
         string UpdateBaseInfo(int userId, string gender, bool? ckGender, DateTime birthday, bool? ckBirthday, string constellation, bool? ckConstellation, string zodia, bool? ckZodia, string bloodType, bool? ckBloodType, string hometown, bool? ckHometown, string body, bool? ckBody, string emotional, bool? ckEmotional, string datingPurpose, bool? ckDatingPurpose, string currentStatus, bool? ckCurrentStatus);
 
         /// <summary>Stores a UserGameMap row linking the user to the game (with the game's name and icon).</summary>

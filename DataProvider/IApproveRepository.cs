@@ -11,7 +11,7 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>True when a not deleted approve of this Type from fromUserId to toUserId exists.</summary>
         bool Exist(int fromUserId, int toUserId, int type);
 
-        /// <summary>Approves addressed to toUserId, newest first, paged by the caller's pageSize and pageCount.</summary>
+        /// <summary>Approves addressed to toUserId, newest first, pageSize of them after the pageCount pages already shown (offset pageSize * pageCount).</summary>
         List<Approve> GetApprovesByToId(int toUserId, int pageSize, int pageCount);
 
         /// <summary>Sets the approve's Operate value.</summary>

@@ -18,10 +18,10 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Adds one to the key's UsedTimes.</summary>
         void UpdateUsedTimes(int keyId);
 
-        /// <summary>Adds a key for every server name not yet in the dictionary.</summary>
+        /// <summary>Adds a key (KeyType.Default, the type search gives games and servers) for every server name not yet in the dictionary.</summary>
         void UpdateServerKey();
 
-        /// <summary>Adds a key for every game name not yet in the dictionary.</summary>
+        /// <summary>Adds a key (KeyType.Default) for every game name not yet in the dictionary.</summary>
         void UpdateGameKey();
     }
 }

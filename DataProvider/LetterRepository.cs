@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using RenneDor.Dornevik.BusinessObjects.Enumeration;
 using RenneDor.Dornevik.DataEntities;
@@ -7,39 +6,45 @@ namespace RenneDor.Dornevik.DataProvider
 {
     public class LetterRepository : Repository, ILetterRepository
     {
+        /// <summary>The column naming the box's owner: the receiver for the inbox, the sender for the outbox.</summary>
+        private static string Owner(LetterBoxType boxType)
+        {
+            return boxType == LetterBoxType.Outbox ? "FromID" : "ToID";
+        }
+
         public void SendLetter(List<Letter> letters)
         {
-            throw new NotImplementedException();
+            letters.ForEach(letter => Insert(letter));
         }
 
         public int GetTotalLetterCount(int userId, LetterBoxType boxType)
         {
-            throw new NotImplementedException();
+            return Scalar<int>("select count(*) from Letter where " + Owner(boxType) + " = @userId", new { userId });
         }
 
         public int GetNewLetterCount(int userId)
         {
-            throw new NotImplementedException();
+            return Scalar<int>("select count(*) from Letter where ToID = @userId and isNew", new { userId });
         }
 
         public List<Letter> GetLetter(int userId, LetterBoxType boxType, int startIndex, int count)
         {
-            throw new NotImplementedException();
+            return Query<Letter>("select * from Letter where " + Owner(boxType) + " = @userId order by sendDate desc, ID desc offset @startIndex limit @count", new { userId, startIndex, count });
         }
 
         public List<Letter> GetLetter(int userId, LetterBoxType boxType)
         {
-            throw new NotImplementedException();
+            return Query<Letter>("select * from Letter where " + Owner(boxType) + " = @userId order by sendDate desc, ID desc", new { userId });
         }
 
         public void DeleteLetter(int[] letterIds)
         {
-            throw new NotImplementedException();
+            Execute("delete from Letter where ID = any(@letterIds)", new { letterIds });
         }
 
         public void ChangeLetterState(int[] letterIds, int readState)
         {
-            throw new NotImplementedException();
+            Execute("update Letter set isNew = @isNew where ID = any(@letterIds)", new { letterIds, isNew = readState == (int)ReadState.Unread });
         }
     }
 }

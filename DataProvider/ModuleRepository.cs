@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using RenneDor.Dornevik.DataEntities;
 
@@ -8,22 +7,22 @@ namespace RenneDor.Dornevik.DataProvider
     {
         public void AddModuleForUser(int moduleId, int userId)
         {
-            throw new NotImplementedException();
+            Insert(new UserModuleMap { ModuleId = moduleId, UserId = userId });
         }
 
         public Module GetModuleByModuleId(int moduleId)
         {
-            throw new NotImplementedException();
+            return Single<Module>("select * from Module where ID = @moduleId", new { moduleId });
         }
 
         public List<Module> GetAllModules()
         {
-            throw new NotImplementedException();
+            return Query<Module>("select * from Module order by ID");
         }
 
         public List<Module> GetModulesByUserId(int userId)
         {
-            throw new NotImplementedException();
+            return Query<Module>("select * from Module where ID in (select ModuleId from UserModuleMap where UserId = @userId) order by ID", new { userId });
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using RenneDor.Dornevik.DataEntities;
 
 namespace RenneDor.Dornevik.DataProvider
@@ -7,32 +6,32 @@ namespace RenneDor.Dornevik.DataProvider
     {
         public bool CreateRole(GameRole roleGame)
         {
-            throw new NotImplementedException();
+            return Insert(roleGame) > 0;
         }
 
         public GameRole GetRoleGame(int userId)
         {
-            throw new NotImplementedException();
+            return Single<GameRole>("select * from GameRole where userId = @userId order by ID limit 1", new { userId });
         }
 
         public bool IsExist(int userId)
         {
-            throw new NotImplementedException();
+            return Scalar<bool>("select exists(select 1 from GameRole where userId = @userId)", new { userId });
         }
 
         public bool UpdateGameRole(GameRole roleGame)
         {
-            throw new NotImplementedException();
+            return Execute("update GameRole set RoleName = @RoleName, GameId = @GameId, ServerId = @ServerId, Remark = @Remark, OrgId = coalesce(@OrgId, OrgId) where userId = @userId", roleGame) > 0;
         }
 
         public void UpdateOrdId(int userId, int orgId)
         {
-            throw new NotImplementedException();
+            Execute("update GameRole set OrgId = @orgId where userId = @userId", new { userId, orgId });
         }
 
         public bool validateRoleName(string roleName, int gameId)
         {
-            throw new NotImplementedException();
+            return !Scalar<bool>("select exists(select 1 from GameRole where RoleName = @roleName and GameId = @gameId)", new { roleName, gameId });
         }
     }
 }

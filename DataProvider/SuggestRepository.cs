@@ -1,4 +1,4 @@
-using System;
+using RenneDor.Dornevik.DataEntities;
 
 namespace RenneDor.Dornevik.DataProvider
 {
@@ -6,7 +6,7 @@ namespace RenneDor.Dornevik.DataProvider
     {
         public string AddSuggestion(int userId, string contents)
         {
-            throw new NotImplementedException();
+            return Insert(new Suggestion { UserId = userId, Contents = contents }).ToString();
         }
     }
 }

@@ -348,7 +348,8 @@ create table Users (
     BlogSource text,
     RssAddress text,
     JoinOrgTime timestamp,
-    RoleName text
+    RoleName text,
+    AvatarUpdateTime timestamp
 );
 
 create table UserCustomTag (

@@ -5,5 +5,13 @@ namespace RenneDor.Dornevik.BusinessObjects.Enumeration
     /// </summary>
     public enum LetterBoxType
     {
+        /// <summary>
+        /// 收件箱（收到的私信）
+        /// </summary>
+        Inbox = 0,
+        /// <summary>
+        /// 发件箱（发出的私信）
+        /// </summary>
+        Outbox = 1
     }
 }
