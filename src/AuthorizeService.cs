@@ -97,9 +97,8 @@ namespace RenneDor.Dornevik.BusinessServices
                     return isfriend;
                 //@{zh_chs}仅自己可见{/zh_chs}
                 case (int)PrivacyType.SELF:
-                    // Only the owner may see it, but the code never compares myID with friendID,
-                    // so it returns false even for the owner.
-                    return false;
+                    // Only the owner may see it.
+                    return myID == friendID;
             }
             //默认开放
             return true;
