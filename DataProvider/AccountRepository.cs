@@ -109,7 +109,7 @@ namespace RenneDor.Dornevik.DataProvider
 
         public List<User> GetAccountsByOrgId(int orgId, Load loadWay)
         {
-            throw new NotImplementedException();
+            return Users("join UserOrgMap m on m.UserId = u.ID where m.OrgId = @orgId and m.State = 2 order by m.JoinOrgTime, m.ID", new { orgId });
         }
 
         public bool UpdateContact(Contact contact)
@@ -119,7 +119,7 @@ namespace RenneDor.Dornevik.DataProvider
 
         public List<Org> SelectAllInfo()
         {
-            throw new NotImplementedException();
+            return new OrgRepository().Orgs("order by o.ID");
         }
 
         public Profile GetProfileInfo(int userId)
@@ -129,7 +129,7 @@ namespace RenneDor.Dornevik.DataProvider
 
         public int GetOnlineNumByOrg(int orgId)
         {
-            throw new NotImplementedException();
+            return Scalar<int>("select count(*) from Users u join UserOrgMap m on m.UserId = u.ID where m.OrgId = @orgId and m.State = 2 and u.IsOnline", new { orgId });
         }
 
         public void UpdateRssAddressByUserId(int userId, string rssAddress, string blogSource)

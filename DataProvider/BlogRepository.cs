@@ -33,12 +33,12 @@ namespace RenneDor.Dornevik.DataProvider
 
         public List<Blog> GetBlogByOrgId(int orgId, int startIndex, int count)
         {
-            throw new NotImplementedException();
+            return Query<Blog>("select b.* from Blog b join UserOrgMap m on m.UserId = b.UserId where m.OrgId = @orgId and m.State = 2 order by b.PublishDate desc, b.ID desc offset @startIndex limit @count", new { orgId, startIndex, count });
         }
 
         public int GetBlogCount(int orgId)
         {
-            throw new NotImplementedException();
+            return Scalar<int>("select count(*) from Blog b join UserOrgMap m on m.UserId = b.UserId where m.OrgId = @orgId and m.State = 2", new { orgId });
         }
 
         public int GetBlogsCountByUserId(int userId)

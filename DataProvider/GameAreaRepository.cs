@@ -8,7 +8,7 @@ namespace RenneDor.Dornevik.DataProvider
     {
         public List<GameArea> GetGameAreaByGameId(int gameId)
         {
-            throw new NotImplementedException();
+            return Query<GameArea>("select * from GameArea where GameId = @gameId order by ID", new { gameId });
         }
     }
 }

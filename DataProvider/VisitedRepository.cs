@@ -28,7 +28,7 @@ namespace RenneDor.Dornevik.DataProvider
 
         public List<Org> GetHotOrg(DateTime startDate, DateTime endDate, int count)
         {
-            throw new NotImplementedException();
+            return new OrgRepository().Orgs("join (select CId, count(*) n from Visited where CIdType = @type and VisitedTime between @startDate and @endDate group by CId) v on v.CId = o.ID order by v.n desc, o.ID limit @count", new { startDate, endDate, count, type = (int)BusinessObjects.Enumeration.VisitedType.Org });
         }
 
         public List<User> GetHotUser(DateTime startDate, DateTime endDate, int count)

@@ -139,7 +139,7 @@ namespace RenneDor.Dornevik.BusinessServices
                     messageService.InsertMessage(contextService.User, ID, template, ApproveType.AddOrg);
                 }
 
-                // The feed is keyed by the new membership row id, not the org id.
+                // InsertUserOrgMap returns the org joined: the feed is keyed by the org id.
                 feedService.AddFeed(contextService.User.ID,
                         contextService.User.RoleName, userorg.ID,
                         FeedType.OrgJoin,
@@ -192,7 +192,7 @@ namespace RenneDor.Dornevik.BusinessServices
 
         public bool Exist(string orgName)
         {
-            return false;
+            return orgRepository.GetOrgByName(orgName) != null;
         }
 
         public OrgContract GetOrgByName(string orgName)
@@ -758,9 +758,6 @@ namespace RenneDor.Dornevik.BusinessServices
         /// <param name="orgID"></param>
         public void orgThrough(int msgId,int userID,int orgID)
         {
-            // orgThrough runs here and again inside AddMember, so approving one request posts the
-            // feed and notice twice.
-            orgThrough(userID, orgID);
             //删除工会申请消息
             messageService.UpdateStatus(msgId, false);
 
