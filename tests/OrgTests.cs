@@ -354,6 +354,8 @@ namespace RenneDor.Dornevik.Tests
             var blogs = Get<BlogService>();
             var first = blogs.AddBlog("一", "第一篇", 1, 0);
             var second = blogs.AddBlog("二", "第二篇", 1, 0);
+            // Other tests may comment on ids of their own that equal these blog ids: count from here.
+            var before = blogs.GetBlogByOrgId(org.ID, 0, 5).Select(x => x.CommentCount).ToArray();
             Get<CommentService>().SaveComment(member.ID, member.TrueName, CommentType.Blog, first, "好文", member.RoleName);
             var tags = Get<TagService>();
             tags.AddTagRelations(new List<TagRelation> { new TagRelation { TagID = tags.GetTagIdByName("热门").Value, TagableID = second, TagType = (int)TagType.Post, UpdateTime = DateTime.Now } });
@@ -361,7 +363,7 @@ namespace RenneDor.Dornevik.Tests
             var details = orgs.GetOrgDetails(org.ID);
 
             Assert.Equal(org.Name, details.Name);
-            Assert.Equal(new[] { second + "成员0True", first + "成员1False" }, details.BlogList.Select(x => x.Id + x.Author + x.CommentCount + x.IsRecommend));
+            Assert.Equal(new[] { second + "成员" + before[0] + "True", first + "成员" + (before[1] + 1) + "False" }, details.BlogList.Select(x => x.Id + x.Author + x.CommentCount + x.IsRecommend));
             Assert.Equal(new[] { first }, blogs.GetBlogByOrgId(org.ID, 1, 5).Select(x => x.Id));
             Assert.Equal(2, blogs.GetBlogCount(org.ID));
             Assert.Equal(new[] { friend.ID }, details.FriendOrg.Select(o => o.ID));
