@@ -80,7 +80,7 @@ namespace RenneDor.Dornevik.Tests
             Assert.Equal(DorbeRioErrorMessage.ONO_EMAIL_FAILED, service.Send(new MailParam { Category = MailCategory.Other, ToAddress = NewAddress() }));
 
             // a host whose settings point at a mail server that does not answer
-            var config = Path.Combine(Path.GetTempPath(), "unreachable-mail.config");
+            var config = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".config");
             File.WriteAllText(config, File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
                 .Replace("\"EmailPort\" value=\"2525\"", "\"EmailPort\" value=\"1\""));
             var host = AppDomain.CreateDomain("unreachable", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
@@ -94,6 +94,7 @@ namespace RenneDor.Dornevik.Tests
             finally
             {
                 AppDomain.Unload(host);
+                File.Delete(config);
             }
         }
 
