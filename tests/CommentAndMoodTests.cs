@@ -18,7 +18,7 @@ namespace RenneDor.Dornevik.Tests
             var first = comments.SaveComment(user.ID, "评论者", CommentType.UserStatus, mood, "一", "角色");
             var second = comments.Publish(user, "UserStatus", mood, "二");
             var third = comments.SaveComment(user.ID, "评论者", CommentType.UserStatus, mood, "三", "角色");
-            comments.SaveComment(user.ID, "评论者", CommentType.Blog, mood, "别的类型", "角色");
+            comments.SaveComment(user.ID, "评论者", CommentType.Spectacle, mood, "别的类型", "角色");
             var reply = comments.Publish(user, "Reply", first.ID, "回复一");
             var secondReply = comments.Publish(user, "reply", second.ID, "回复二");
 
@@ -43,7 +43,7 @@ namespace RenneDor.Dornevik.Tests
             Assert.False(comments.DeleteComment(third.ID));
             comments.DeleteComment(mood, CommentType.UserStatus);
             Assert.Equal(0, comments.GetCommentsCount(mood, CommentType.UserStatus));
-            Assert.Equal(1, comments.GetCommentsCount(mood, CommentType.Blog));
+            Assert.Equal(1, comments.GetCommentsCount(mood, CommentType.Spectacle));
         }
 
         [Fact]
