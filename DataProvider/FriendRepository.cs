@@ -70,7 +70,7 @@ namespace RenneDor.Dornevik.DataProvider
         private List<Friendship> Friends(string filter, object param)
         {
             var friends = Query<Friendship>("select f.* from Friendship f join Users u on u.ID = f.FriendId where f.UserId = @userId and f.IsConfirmed " + filter, param);
-            var users = FillUsers(Query<User>("select * from Users where ID = any(@ids)", new { ids = friends.Select(f => f.FriendId).ToArray() }));
+            var users = Users("where u.ID = any(@ids)", new { ids = friends.Select(f => f.FriendId).ToArray() });
             foreach (var friend in friends)
             {
                 friend.FriendUser = users.First(u => u.ID == friend.FriendId);
