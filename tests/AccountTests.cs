@@ -1,11 +1,8 @@
 using System;
 using System.Linq;
-using Dapper;
-using Npgsql;
 using RenneDor.Dornevik.BusinessObjects;
 using RenneDor.Dornevik.BusinessObjects.Enumeration;
 using RenneDor.Dornevik.BusinessServices;
-using RenneDor.Dornevik.Core.Common;
 using RenneDor.Dornevik.DataProvider;
 using RenneDor.Dornevik.DataProvider.Enumeration;
 using Xunit;
@@ -15,19 +12,6 @@ namespace RenneDor.Dornevik.Tests
     public class AccountTests : ServiceTest
     {
         public AccountTests(ServicesFixture fixture) : base(fixture) { }
-
-        internal static T Sql<T>(string sql, object param = null)
-        {
-            using (var db = new NpgsqlConnection(AppSettings.ConnectionString))
-            {
-                return db.ExecuteScalar<T>(sql, param);
-            }
-        }
-
-        private static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
 
         [Fact]
         public void RegisterStoresTheAccountWithItsRowsAndOneWelcomeNotice()
@@ -40,7 +24,7 @@ namespace RenneDor.Dornevik.Tests
             Assert.True(stored.IsOnline);
             Assert.Equal(user.ID, accounts.GetProfileInfo(user.ID).UserId);
             Assert.Equal(user.ID, accounts.GetContact(user.ID).UserId);
-            Assert.Equal(1, Sql<int>("select count(*) from VerifyCode where UserId = @ID and CodeType = @type and Code <> ''", new { user.ID, type = (int)VerifyCodeType.RegistVerify }));
+            Assert.Equal(1, Sql<int>("select count(*) from VerifyCode where UserId = @ID and CodeType = @type and Code <> ''", new { user.ID, type = (int)VerifyCodeType.RegistVerify }).Single());
             Assert.Equal(new[] { "好友", "同事", "家人" }, Get<FriendGroupService>().GetGroupsByUserId(user.ID).Select(g => g.GroupName));
             var auth = Get<AuthorizeService>().GetAuth(user.ID);
             Assert.Equal(Enumerable.Range(1, 7), auth.Select(a => a.Category));
@@ -188,16 +172,16 @@ namespace RenneDor.Dornevik.Tests
             var account = accounts.GetAccountByID(user.ID);
             Assert.Equal("开心", account.StatusSetting);
             Assert.InRange(account.UpdateStatusTime, status.UpdateTime.AddSeconds(-1), status.UpdateTime.AddSeconds(1));
-            Assert.Equal("开心", Sql<string>("select Content from UserStatus where ID = @ID and UserId = @UserId", status));
+            Assert.Equal("开心", Sql<string>("select Content from UserStatus where ID = @ID and UserId = @UserId", status).Single());
 
             accounts.UpdateUserRssAddress(user.ID, "http://rss.test/feed", "rss");
             account = accounts.GetAccountByID(user.ID);
             Assert.Equal("http://rss.test/feed", account.RssAddress);
             Assert.Equal("rss", account.BlogSource);
 
-            var gameId = Sql<int>("insert into Game (Name, GameIcon) values ('问道', 'wd.png') returning ID");
+            var gameId = Sql<int>("insert into Game (Name, GameIcon) values ('问道', 'wd.png') returning ID").Single();
             accounts.AddUserGameMapInfo(user.ID, gameId);
-            Assert.Equal("问道wd.png", Sql<string>("select GameName || GameIcon from UserGameMap where UserId = @ID and GameId = @gameId", new { user.ID, gameId }));
+            Assert.Equal("问道wd.png", Sql<string>("select GameName || GameIcon from UserGameMap where UserId = @ID and GameId = @gameId", new { user.ID, gameId }).Single());
         }
     }
 }

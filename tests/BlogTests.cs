@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dapper;
-using Npgsql;
 using RenneDor.Dornevik.BusinessObjects;
 using RenneDor.Dornevik.BusinessObjects.Enumeration;
 using RenneDor.Dornevik.BusinessServices;
-using RenneDor.Dornevik.Core.Common;
 using RenneDor.Dornevik.DataEntities;
 using Xunit;
 
@@ -16,15 +13,6 @@ namespace RenneDor.Dornevik.Tests
     {
         public BlogTests(ServicesFixture fixture) : base(fixture)
         {
-        }
-
-        /// <summary>Sets up rows that no service of these jobs writes (game roles, visits, server news).</summary>
-        public static List<T> Sql<T>(string sql, object param = null)
-        {
-            using (var db = new NpgsqlConnection(AppSettings.ConnectionString))
-            {
-                return db.Query<T>(sql, param).ToList();
-            }
         }
 
         /// <summary>A new server, with a game role on it for each account.</summary>

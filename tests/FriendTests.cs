@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
-using Npgsql;
 using RenneDor.Dornevik.BusinessObjects;
 using RenneDor.Dornevik.BusinessObjects.Enumeration;
 using RenneDor.Dornevik.BusinessServices;
-using RenneDor.Dornevik.Core.Common;
 using Xunit;
 
 namespace RenneDor.Dornevik.Tests
@@ -16,14 +14,7 @@ namespace RenneDor.Dornevik.Tests
         /// <summary>Gives the user a game role (roles are created by another part) and returns the account as it now loads.</summary>
         internal static AccountContract WithRole(AccountService accounts, AccountContract account, string roleName)
         {
-            using (var db = new NpgsqlConnection(AppSettings.ConnectionString))
-            {
-                db.Open();
-                var insert = new NpgsqlCommand("insert into GameRole (userId, RoleName) values (@u, @r)", db);
-                insert.Parameters.AddWithValue("u", account.ID);
-                insert.Parameters.AddWithValue("r", roleName);
-                insert.ExecuteNonQuery();
-            }
+            Sql<int>("insert into GameRole (userId, RoleName) values (@ID, @roleName)", new { account.ID, roleName });
             return accounts.GetAccountByID(account.ID);
         }
 

@@ -66,8 +66,8 @@ namespace RenneDor.Dornevik.Tests
         public void ServersAreFoundByGameAreaAndGuild()
         {
             var game = NewGame(Unique("传奇"));
-            var area1 = Row("insert into GameArea (GameId, Name) values (@game, @name)", new { game, name = "电信" });
-            var area2 = Row("insert into GameArea (GameId, Name) values (@game, @name)", new { game, name = "网通" });
+            var area1 = Sql<int>("insert into GameArea (GameId, Name) values (@game, @name) returning ID", new { game, name = "电信" }).Single();
+            var area2 = Sql<int>("insert into GameArea (GameId, Name) values (@game, @name) returning ID", new { game, name = "网通" }).Single();
             var s1 = NewServer(game, Unique("s"), area1);
             var s2 = NewServer(game, Unique("s"), area2);
             var s3 = NewServer(game, Unique("s"), area1);

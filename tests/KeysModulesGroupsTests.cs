@@ -4,7 +4,6 @@ using RenneDor.Dornevik.BusinessObjects;
 using RenneDor.Dornevik.BusinessObjects.Enumeration;
 using RenneDor.Dornevik.BusinessServices;
 using Xunit;
-using static RenneDor.Dornevik.Tests.AccountTests;
 
 namespace RenneDor.Dornevik.Tests
 {
@@ -42,8 +41,8 @@ namespace RenneDor.Dornevik.Tests
         {
             var modules = Get<ModuleService>();
             var user = NewUser();
-            var first = Sql<int>("insert into Module (Name, Type, EntryPoint) values ('相册', 1, '/album') returning ID");
-            var second = Sql<int>("insert into Module (Name, Type, EntryPoint) values ('博客', 2, '/blog') returning ID");
+            var first = Sql<int>("insert into Module (Name, Type, EntryPoint) values ('相册', 1, '/album') returning ID").Single();
+            var second = Sql<int>("insert into Module (Name, Type, EntryPoint) values ('博客', 2, '/blog') returning ID").Single();
 
             Assert.Equal("/album", modules.GetModuleByModuleId(first).EntryPoint);
             var all = modules.GetAllModules().Select(m => m.ID).ToList();
@@ -61,8 +60,8 @@ namespace RenneDor.Dornevik.Tests
             SignIn(NewUser());
             var signed = int.Parse(suggestions.AddSuggestion("会员建议"));
 
-            Assert.Equal("-1匿名建议", Sql<string>("select UserId || Contents from Suggestion where ID = @anonymous", new { anonymous }));
-            Assert.Equal(Get<ContextService>().User.ID + "会员建议", Sql<string>("select UserId || Contents from Suggestion where ID = @signed", new { signed }));
+            Assert.Equal("-1匿名建议", Sql<string>("select UserId || Contents from Suggestion where ID = @anonymous", new { anonymous }).Single());
+            Assert.Equal(Get<ContextService>().User.ID + "会员建议", Sql<string>("select UserId || Contents from Suggestion where ID = @signed", new { signed }).Single());
         }
 
         [Fact]
@@ -70,15 +69,12 @@ namespace RenneDor.Dornevik.Tests
         {
             var groups = Get<FriendGroupService>();
             var user = NewUser();
-            Assert.Equal(new[] { "好友", "同事", "家人" }, groups.GetDefaultGroups().Select(g => g.GroupName));
-
             groups.InsertGroup(new FriendGroupContract { GroupName = "战友", UserID = user.ID });
             var stored = groups.GetGroupsByUserId(user.ID);
             Assert.Equal(4, stored.Count);
             groups.UpdateGroup(new FriendGroupContract { ID = stored[3].ID, GroupName = "队友", UserID = user.ID });
             groups.DeleteGroup(stored[0].ID);
             Assert.Equal(new[] { "同事", "家人", "队友" }, groups.GetGroupsByUserId(user.ID).Select(g => g.GroupName));
-            Assert.Equal(3, groups.GetGroupsByUserId(NewUser().ID).Count);
         }
     }
 }

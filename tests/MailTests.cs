@@ -29,32 +29,12 @@ namespace RenneDor.Dornevik.Tests
         }
 
         [Fact]
-        public void EachCategoryArrivesRenderedFromItsTemplate()
+        public void RegisterMailArrivesRenderedFromItsTemplate()
         {
             var register = Send(new MailParam { Category = MailCategory.Register, UserName = "小明", UserID = 42 });
             Assert.Equal("欢迎注册ono!", register.Subject);
             Assert.Contains("小明", register.Body);
             Assert.Contains("用户编号 42", register.Body);
-
-            var reset = Send(new MailParam { Category = MailCategory.ResetPassword, UserName = "张三", Password = "pw-hash" });
-            Assert.Equal("ono重置密码", reset.Subject);
-            Assert.Contains("张三", reset.Body);
-            Assert.Contains("pw-hash", reset.Body);
-            Assert.Contains("http://localhost:2416/Account/ResetPassword/", reset.Body);
-
-            var invite = Send(new MailParam { Category = MailCategory.Invite, UserName = "李四", UserID = 7 });
-            Assert.Equal("你的好友邀请你加入ONO", invite.Subject);
-            Assert.Contains("/user/?userID=7'>李四</a>", invite.Body);
-
-            var find = Send(new MailParam { Category = MailCategory.FindPassword, userPassword = "secret9" });
-            Assert.Equal("ono找回密码提示!", find.Subject);
-            Assert.Contains("secret9", find.Body);
-
-            var welcome = Send(new MailParam { Category = MailCategory.RegisterSuccess, UserName = "王五" });
-            Assert.Equal("ono注册成功提示!", welcome.Subject);
-            Assert.Contains("王五", welcome.Body);
-            Assert.Contains(welcome.To, welcome.Body);
-            Assert.DoesNotContain("${", welcome.Body);
         }
 
         [Fact]

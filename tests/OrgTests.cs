@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dapper;
-using Npgsql;
 using RenneDor.Dornevik.BusinessObjects;
 using RenneDor.Dornevik.BusinessObjects.Enumeration;
 using RenneDor.Dornevik.BusinessServices;
-using RenneDor.Dornevik.Core.Common;
 using RenneDor.Dornevik.DataEntities;
 using RenneDor.Dornevik.DataProvider.Enumeration;
 using Xunit;
@@ -18,28 +15,14 @@ namespace RenneDor.Dornevik.Tests
     {
         protected GuildTest(ServicesFixture fixture) : base(fixture) { }
 
-        protected static string Unique(string name)
-        {
-            return name + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
-        /// <summary>Inserts a reference row with plain SQL and returns its id.</summary>
-        protected static int Row(string sql, object param)
-        {
-            using (var db = new NpgsqlConnection(AppSettings.ConnectionString))
-            {
-                return db.ExecuteScalar<int>(sql + " returning ID", param);
-            }
-        }
-
         protected static int NewGame(string name, int rank = 0)
         {
-            return Row("insert into Game (Name, Rank, GameIcon) values (@name, @rank, @icon)", new { name, rank, icon = name + ".png" });
+            return Sql<int>("insert into Game (Name, Rank, GameIcon) values (@name, @rank, @icon) returning ID", new { name, rank, icon = name + ".png" }).Single();
         }
 
         protected static int NewServer(int gameId, string name, int areaId = 0)
         {
-            return Row("insert into Server (Name, GameId, AreaId) values (@name, @gameId, @areaId)", new { name, gameId, areaId });
+            return Sql<int>("insert into Server (Name, GameId, AreaId) values (@name, @gameId, @areaId) returning ID", new { name, gameId, areaId }).Single();
         }
 
         /// <summary>A new account, signed in, with a game role on the server.</summary>

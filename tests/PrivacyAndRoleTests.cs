@@ -1,7 +1,7 @@
+using System.Linq;
 using RenneDor.Dornevik.BusinessObjects.Enumeration;
 using RenneDor.Dornevik.BusinessServices;
 using Xunit;
-using static RenneDor.Dornevik.Tests.AccountTests;
 
 namespace RenneDor.Dornevik.Tests
 {
@@ -45,9 +45,9 @@ namespace RenneDor.Dornevik.Tests
         {
             var roles = Get<RoleService>();
             var user = SignIn(NewUser());
-            var game = Sql<int>("insert into Game (Name) values ('天龙八部') returning ID");
-            var server = Sql<int>("insert into Server (Name, GameId) values ('一区', @game) returning ID", new { game });
-            var otherGame = Sql<int>("insert into Game (Name) values ('诛仙') returning ID");
+            var game = Sql<int>("insert into Game (Name) values ('天龙八部') returning ID").Single();
+            var server = Sql<int>("insert into Server (Name, GameId) values ('一区', @game) returning ID", new { game }).Single();
+            var otherGame = Sql<int>("insert into Game (Name) values ('诛仙') returning ID").Single();
             var name = "角色" + user.ID;
 
             Assert.False(roles.IsExist(user.ID));
@@ -67,12 +67,12 @@ namespace RenneDor.Dornevik.Tests
             Assert.Equal(name + "改", role.RoleName);
             Assert.Equal(0, role.ServerId);
             Assert.Equal(5, role.OrgId);
-            Assert.Equal(1, Sql<int>("select count(*) from GameRole where userId = @ID", new { user.ID }));
+            Assert.Equal(1, Sql<int>("select count(*) from GameRole where userId = @ID", new { user.ID }).Single());
             Assert.Equal(name + "改", Get<ContextService>().User.RoleName);
 
             Assert.True(roles.UpdateGameRole(name, user.ID, otherGame, server, 9, "回归"));
             Assert.Equal(9, roles.GetRoleGame(user.ID).OrgId);
-            Assert.Equal("诛仙", Sql<string>("select GameName from UserGameMap where UserId = @ID", new { user.ID }));
+            Assert.Equal("诛仙", Sql<string>("select GameName from UserGameMap where UserId = @ID", new { user.ID }).Single());
             Assert.False(roles.UpdateGameRole(name, -1, game, server, 9, ""));
         }
     }

@@ -1,8 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
 using RenneDor.Dornevik.BusinessServices;
 using Xunit;
-using static RenneDor.Dornevik.Tests.RssReaderTests;
 
 namespace RenneDor.Dornevik.Tests
 {
@@ -12,6 +12,18 @@ namespace RenneDor.Dornevik.Tests
         {
         }
 
+        private static string WriteFeed(params string[] items)
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<?xml version=\"1.0\"?><rss version=\"2.0\"><channel><title>t</title>" + string.Concat(items) + "</channel></rss>");
+            return file;
+        }
+
+        private static string Item(string title, string pubDate)
+        {
+            return "<item><title>" + title + "</title><link>http://blog.test/" + title + "</link><description>&lt;p&gt;" + title + " body&lt;/p&gt;</description><pubDate>" + pubDate + "</pubDate></item>";
+        }
+
         [Fact]
         public void ImportsOnlyTheRssItemsNewerThanTheLastImportedBlog()
         {
@@ -19,14 +31,14 @@ namespace RenneDor.Dornevik.Tests
             var rss = Get<RssService>();
             string first = Item("first", "Mon, 07 Dec 2026 08:30:00 GMT"), second = Item("second", "Tue, 08 Dec 2026 09:00:00 GMT");
             var feed = WriteFeed(first, second);
-            BlogTests.Sql<int>("update Users set RssAddress = @feed where ID = @ID", new { feed, user.ID });
+            Sql<int>("update Users set RssAddress = @feed where ID = @ID", new { feed, user.ID });
 
             Assert.Equal(new[] { "first", "second" }, rss.GetRssInfoByAddress(user.ID, feed).Select(i => i.Title));
             rss.ImportRss(user.ID);
             Assert.Empty(rss.GetRssInfoByAddress(user.ID, feed));
 
             feed = WriteFeed(Item("older", "Sun, 06 Dec 2026 08:00:00 GMT"), first, second, Item("third", "Wed, 09 Dec 2026 10:00:00 GMT"));
-            BlogTests.Sql<int>("update Users set RssAddress = @feed where ID = @ID", new { feed, user.ID });
+            Sql<int>("update Users set RssAddress = @feed where ID = @ID", new { feed, user.ID });
             Assert.Equal(new[] { "older", "third" }, rss.GetRssInfoByAddress(user.ID, feed).Select(i => i.Title));
             rss.ImportRss(user.ID);
             var blogs = Get<BlogService>().GetBlogs(user.ID, 0, 10);

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Web;
 using System.Web.SessionState;
+using Dapper;
 using Ninject;
 using Npgsql;
 using RenneDor.Dornevik.BusinessObjects;
@@ -57,6 +60,20 @@ namespace RenneDor.Dornevik.Tests
             SessionStateUtility.AddHttpSessionStateToContext(ctx, new HttpSessionStateContainer("id", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
             HttpContext.Current = ctx;
             configSystem.SetValue(null, appConfig);
+        }
+
+        /// <summary>Sets up rows that no service of these jobs writes, and reads rows back for checks.</summary>
+        public static List<T> Sql<T>(string sql, object param = null)
+        {
+            using (var db = new NpgsqlConnection(AppSettings.ConnectionString))
+            {
+                return db.Query<T>(sql, param).ToList();
+            }
+        }
+
+        protected static string Unique(string name)
+        {
+            return name + Guid.NewGuid().ToString("N").Substring(0, 10);
         }
 
         protected T Get<T>()

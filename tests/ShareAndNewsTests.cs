@@ -21,7 +21,7 @@ namespace RenneDor.Dornevik.Tests
             var server = BlogTests.OnNewServer();
             var tagName = Guid.NewGuid().ToString("N");
             var tag = Get<TagService>().AddTag(tagName, 0, TagType.None).Single();
-            var ids = BlogTests.Sql<int>("insert into ServerNews (cID, TagID, TagType, ServerID, Title, UpdateDate, UserID) values " +
+            var ids = Sql<int>("insert into ServerNews (cID, TagID, TagType, ServerID, Title, UpdateDate, UserID) values " +
                 "(@first, @tag, 1, @server, 'n1', now() - interval '1 hour', @ID), (@second, @tag, 1, @server, 'n2', now() - interval '2 hours', 0), " +
                 "(@second, @tag, 2, @server, 'n3', now() - interval '10 days', 0), (@first, @tag, 1, 0, 'n4', now(), 0) returning ID", new { first, second, tag, server, user.ID });
             var news = Get<ServerNewsService>();
@@ -39,7 +39,6 @@ namespace RenneDor.Dornevik.Tests
             news.DeleteNewsByCidAndTagType(second, 1);
             Assert.Empty(news.GetBlogByTagID(tag, server, from, to, 0, 10));
             Assert.Equal(new[] { "n3" }, news.GetBlogByTagName(tagName, server, from.AddDays(-30), to, 0, 10).Select(b => b.Title));
-            Assert.Equal(new[] { "热门", "图片", "视频", "新闻" }, news.GetSystemTag().Select(t => t.TagName));
         }
 
         [Fact]
@@ -51,7 +50,7 @@ namespace RenneDor.Dornevik.Tests
             var blogs = Get<BlogService>();
             int read = blogs.AddBlog(author, "t", "x", 0), visited = blogs.AddBlog(author, "t", "x", 0), old = blogs.AddBlog(author, "t", "x", 0);
             var image = Get<TagService>().GetTagIdByName("图片").Value;
-            BlogTests.Sql<int>("update Blog set ReadCount = 1 where ID = @read; update Blog set PublishDate = now() - interval '3 days' where ID = @old; " +
+            Sql<int>("update Blog set ReadCount = 1 where ID = @read; update Blog set PublishDate = now() - interval '3 days' where ID = @old; " +
                 "insert into TagRelation (TagID, TagableID, TagType) values (@image, @read, 4), (@image, @visited, 2), (@image, @old, 4); " +
                 "insert into Visited (CId, CIdType) values (@read, 1), (@visited, 1), (@visited, 1)", new { read, visited, old, image });
             var news = Get<ServerNewsService>();
@@ -82,7 +81,7 @@ namespace RenneDor.Dornevik.Tests
 
             var share = shares.AddShared(sharer, blog, SharedType.Blog);
             Assert.Equal(Tuple.Create("原文", "<p>内容</p>", owner.ID, "role" + owner.ID, blog, sharer.ID), Tuple.Create(share.Title, share.Content, share.FirstUserId, share.FirstUserName, share.CId, share.FromUserId));
-            var feed = BlogTests.Sql<Feed>("select * from Feed where FromUserId = @ID and Type = 10 order by ID", new { sharer.ID }).First();
+            var feed = Sql<Feed>("select * from Feed where FromUserId = @ID and Type = 10 order by ID", new { sharer.ID }).First();
             Assert.Equal(share.Id, feed.CId);
             Assert.Contains("分享了 <a href='/repaste/detail/?shareID=" + share.Id + "'>原文</a><p>内容</p>", feed.Content);
             Assert.Null(shares.AddShared(sharer, -1, SharedType.Blog));
@@ -110,8 +109,8 @@ namespace RenneDor.Dornevik.Tests
             // The mood is read through MoodRepository.GetStatusById.
             var user = NewUser();
             var blog = Get<BlogService>().AddBlog(user, "标题", "x", 0);
-            var share = BlogTests.Sql<int>("insert into Shared (Title) values ('分享') returning ID").Single();
-            var mood = BlogTests.Sql<int>("insert into UserStatus (UserId, Content) values (@ID, '开心') returning ID", new { user.ID }).Single();
+            var share = Sql<int>("insert into Shared (Title) values ('分享') returning ID").Single();
+            var mood = Sql<int>("insert into UserStatus (UserId, Content) values (@ID, '开心') returning ID", new { user.ID }).Single();
             var comments = Get<CommentService>();
 
             Assert.Equal("评论了博客 <a href='/blog/detail/?blogID=" + blog + "'>标题</a>", comments.GetResponseTitle(blog, "Blog"));

@@ -14,11 +14,6 @@ namespace RenneDor.Dornevik.Tests
         {
         }
 
-        private static string Unique(string name)
-        {
-            return name + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         [Fact]
         public void TagsItemsAndChangesTheirRelations()
         {
@@ -63,7 +58,7 @@ namespace RenneDor.Dornevik.Tests
             var tags = Get<TagService>();
             var blog = Get<BlogService>().AddBlog(NewUser(), "t", "x", 1);
             var tag = tags.AddTag(Unique("攻略"), blog, TagType.Blog).Single();
-            var news = BlogTests.Sql<int>("insert into ServerNews (cID, TagID, TagType) values (@blog, @tag, 1), (@blog, @tag, 2) returning ID", new { blog, tag });
+            var news = Sql<int>("insert into ServerNews (cID, TagID, TagType) values (@blog, @tag, 1), (@blog, @tag, 2) returning ID", new { blog, tag });
 
             var blogTags = tags.GetTagsByBlogID(blog);
             Assert.Equal(Tuple.Create(tag, news[0]), Tuple.Create(blogTags.Single().TagId, blogTags.Single().DocTagRelationId));
