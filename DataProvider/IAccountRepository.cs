@@ -19,10 +19,8 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Sets the (already encoded) password of the user with this email; true when a user was updated.</summary>
         bool ChangePassword(string email, string encodedPassword);
 
-        /// <summary>Number of users registered with this email.</summary>
         int GetCountByEmail(string email);
 
-        /// <summary>Sets the user's IsOnline flag.</summary>
         void UpdateOnline(int userId, bool online);
 
         /// <summary>Stores the status (mood) row and makes it the user's CurrentMood, CurrentMoodUpdateTime = its UpdateTime.</summary>
@@ -34,16 +32,12 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Updates the user's Profile row with profile's values; AccountService.UpdateProfile(AccountContract) fills profile.ID with the user's ID, so the row is found by that ID; values left null keep the stored ones (that form fills only four); true when a row was updated.</summary>
         bool UpdateProfile(Profile profile);
 
-        /// <summary>The TrueName of the user with this id, null if none.</summary>
         string GetTrueNameByUserId(int userId);
 
-        /// <summary>The user with this email, null if none.</summary>
         User GetSingleByEmail(string email, Load loadWay);
 
-        /// <summary>The user with this id, null if none.</summary>
         User GetSingleById(int id);
 
-        /// <summary>The user with this id, null if none.</summary>
         User GetSingleById(int id, Load loadWay);
 
         /// <summary>Counts exactly the users that GetAccountsByBasicInfo(city, sex, ...) lists.</summary>
@@ -64,22 +58,17 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>The members of the org (through UserOrgMap).</summary>
         List<User> GetAccountsByOrgId(int orgId, Load loadWay);
 
-        /// <summary>Updates the Contact row with contact's values; true when a row was updated.</summary>
         bool UpdateContact(Contact contact);
 
-        /// <summary>Every Org row.</summary>
         List<Org> SelectAllInfo();
 
-        /// <summary>The user's Profile, null if none.</summary>
         Profile GetProfileInfo(int userId);
 
         /// <summary>Number of the org's members (UserOrgMap) that are online (IsOnline).</summary>
         int GetOnlineNumByOrg(int orgId);
 
-        /// <summary>Sets the user's RssAddress and BlogSource.</summary>
         void UpdateRssAddressByUserId(int userId, string rssAddress, string blogSource);
 
-        /// <summary>Sets the user's LastLoginDate to now.</summary>
         void UpdateLastLoginDate(int userId);
 
         /// <summary>The RoleName of the user's first GameRole, null if the user has none.</summary>
@@ -88,7 +77,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Six users picked at random, never the user excludeUserId itself.</summary>
         List<User> GetRandomUser(int excludeUserId);
 
-        /// <summary>The user's Contact, null if none.</summary>
         Contact GetContact(int userId);
 
         /// <summary>Updates these base fields of the user's Profile and their Is...Display flags; returns the outcome as text for the front end: "true" when the profile was updated, else "false".</summary>

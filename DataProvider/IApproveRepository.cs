@@ -14,7 +14,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Approves addressed to toUserId, newest first, pageSize of them after the pageCount pages already shown (offset pageSize * pageCount).</summary>
         List<Approve> GetApprovesByToId(int toUserId, int pageSize, int pageCount);
 
-        /// <summary>Sets the approve's Operate value.</summary>
         void UpdateOperate(int msgId, int operate);
 
         /// <summary>Add-friend approves (ApproveType.AddFriend) addressed to toUserId, newest first, paged by startIndex and count.</summary>
@@ -23,7 +22,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Join-org approves (ApproveType.AddOrg) addressed to toUserId, newest first, paged by startIndex and count.</summary>
         List<Approve> GetJoinMessage(int toUserId, int startIndex, int count);
 
-        /// <summary>Number of approves addressed to toUserId.</summary>
         int MessagesCount(int toUserId);
 
         /// <summary>Number of unread (IsNew) approves addressed to toUserId.</summary>
@@ -44,7 +42,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Number of unread (IsNew) approves addressed to toUserId.</summary>
         int GetNewApproveCountByToId(int toUserId);
 
-        /// <summary>Sets the approve's IsNew flag.</summary>
         void ChangeStatus(int msgId, bool isNew);
 
         /// <summary>Marks the approve deleted (IsDeleted = true).</summary>

@@ -9,13 +9,10 @@ namespace RenneDor.Dornevik.DataProvider
     /// </summary>
     public interface IBlogRepository
     {
-        /// <summary>Stores a new blog and returns it with its ID.</summary>
         Blog AddBlog(int userId, string title, string content, DateTime publishDate, int access, DateTime updateDate, string sourceLink);
 
-        /// <summary>Sets the blog's Title, Content, UpdateDate and Access.</summary>
         void UpdateBlog(int blogId, string title, string content, DateTime updateDate, int access);
 
-        /// <summary>The user's blogs, newest first, paged by startIndex and count.</summary>
         List<Blog> GetBlogs(int userId, int startIndex, int count);
 
         /// <summary>The blogs of friendUserId that myUserId may see (by each blog's Access, a PrivacyType number, and whether the two are friends), newest first, paged.</summary>
@@ -33,10 +30,8 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Number of the user's blogs (as GetBlogs lists them).</summary>
         int GetBlogsCountByUserId(int userId);
 
-        /// <summary>Deletes the blog.</summary>
         void DeleteBlog(int blogId);
 
-        /// <summary>The blog with this id, null if none.</summary>
         Blog GetBlog(int blogId);
 
         /// <summary>The latest top visits of this type (CIdType number) to userId (VisitedUserID), newest first.</summary>
@@ -60,7 +55,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>The ten most read blogs on serverId.</summary>
         List<Blog> GetTopBlog(int serverId);
 
-        /// <summary>Stores the blogs and returns them with their IDs.</summary>
         List<Blog> AddBlogs(List<Blog> blogs);
 
         /// <summary>Blogs on serverId published between startDate and endDate that carry tag tagId with this TagType number (TagRelation), most read first, paged.</summary>

@@ -7,10 +7,8 @@ namespace RenneDor.Dornevik.DataProvider
     /// </summary>
     public interface IBlogTypeRepository
     {
-        /// <summary>Stores a row linking blogId to item cId of type cType, stamped updateTime.</summary>
         void Add(int blogId, int cId, int cType, DateTime updateTime);
 
-        /// <summary>Deletes the rows of blogId.</summary>
         void Delete(int blogId);
     }
 }

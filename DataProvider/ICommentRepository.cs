@@ -9,7 +9,6 @@ namespace RenneDor.Dornevik.DataProvider
     /// </summary>
     public interface ICommentRepository
     {
-        /// <summary>Stores the comment and returns its new ID.</summary>
         int SaveComment(Comment comment);
 
         /// <summary>Comments on item (cid, cidType), newest first, paged by startIndex and count.</summary>
@@ -18,19 +17,14 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>All comments on item (cid, cidType), newest first.</summary>
         List<Comment> GetComments(int cid, string cidType);
 
-        /// <summary>Number of comments on item (cid, cidType).</summary>
         int GetCommentsCount(int cid, CommentType cidType);
 
-        /// <summary>Deletes the comment; true when one was deleted.</summary>
         bool DeleteComment(int commentId);
 
-        /// <summary>Deletes every comment on item (cid, cidType).</summary>
         void DeleteComment(int cid, CommentType cidType);
 
-        /// <summary>Deletes the replies to the comment.</summary>
         void DeleteReplyByCommentId(int commentId);
 
-        /// <summary>Deletes the reply; true when one was deleted.</summary>
         bool DeleteReply(int replyId);
 
         /// <summary>Deletes the replies to every comment on item (cid, cidType); true when any was deleted.</summary>

@@ -26,7 +26,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>The rows the user acted in, once each: those of the user's own list (UserId = FromUserId = userId), newest first, paged by startIndex and count.</summary>
         IEnumerable<Feed> FindHimSelfFeeds(int userId, int startIndex, int count);
 
-        /// <summary>Deletes the feed row; true when one was deleted.</summary>
         bool DeleteFeedById(int feedId);
     }
 }

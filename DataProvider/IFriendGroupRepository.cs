@@ -17,7 +17,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Renames the group with group's ID to group's GroupName.</summary>
         void UpdateGroup(FriendGroup group);
 
-        /// <summary>Deletes the group with this id.</summary>
         void DeleteGroup(int id);
     }
 }

@@ -23,10 +23,8 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>The user's confirmed friends whose name (TrueName) contains keyword.</summary>
         List<Friendship> GetFriends(int userId, string keyword);
 
-        /// <summary>All the user's confirmed friends.</summary>
         List<Friendship> GetFriends(int userId);
 
-        /// <summary>The user's confirmed friends, paged by startIndex and count.</summary>
         List<Friendship> GetFriends(int userId, int startIndex, int count);
 
         /// <summary>The user's confirmed friends whose name (TrueName) contains friendName, paged by startIndex and count.</summary>
@@ -35,7 +33,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>True when the two users are confirmed friends.</summary>
         bool IsFriend(int userId, int friendId);
 
-        /// <summary>Ends the friendship between the two users.</summary>
         void Delete(int userId, int friendId);
 
         /// <summary>Confirms the request between the two users (IsConfirmed, ConfirmDate = now, Note), so that each is then the other's confirmed friend.</summary>

@@ -8,7 +8,6 @@ namespace RenneDor.Dornevik.DataProvider
     /// </summary>
     public interface IGameAreaRepository
     {
-        /// <summary>The areas of the game.</summary>
         List<GameArea> GetGameAreaByGameId(int gameId);
     }
 }

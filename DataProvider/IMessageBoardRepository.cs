@@ -9,7 +9,6 @@ namespace RenneDor.Dornevik.DataProvider
     /// </summary>
     public interface IMessageBoardRepository
     {
-        /// <summary>Number of messages on toId's board of this kind.</summary>
         int GetMessageBoardCount(int toId, MsgBoardType msgType);
 
         /// <summary>Number of unread (IsNew) messages on toId's board; a null msgType counts those of a user's board (any kind but ByWho), since a user and an org may share an id.</summary>
@@ -18,10 +17,8 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Stores a new unread message from fromId on toId's board of this kind, sent now, and returns it with its ID.</summary>
         MessageBoard PublishMessageBoard(int fromId, int toId, string content, MsgBoardType msgType);
 
-        /// <summary>Messages on toId's board of this kind, newest first, paged by startIndex and count.</summary>
         List<MessageBoard> GetMessageBoard(int toId, int startIndex, int count, MsgBoardType msgType);
 
-        /// <summary>Deletes the message of this kind; true when one was deleted.</summary>
         bool DeleteMessageBoard(int msgId, MsgBoardType msgType);
 
         /// <summary>Marks as read (IsNew = false) the messages on the user's board (any kind but ByWho) in the page startIndex, count (newest first).</summary>

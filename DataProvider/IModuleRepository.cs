@@ -11,7 +11,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Links the module to the user (a UserModuleMap row), so that it appears in GetModulesByUserId(userId).</summary>
         void AddModuleForUser(int moduleId, int userId);
 
-        /// <summary>The module with this id, or null when there is none.</summary>
         Module GetModuleByModuleId(int moduleId);
 
         /// <summary>Every module, ordered by id.</summary>

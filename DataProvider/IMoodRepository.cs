@@ -8,7 +8,6 @@ namespace RenneDor.Dornevik.DataProvider
     /// </summary>
     public interface IMoodRepository
     {
-        /// <summary>Deletes the mood (UserStatus row) with this id.</summary>
         void DeleteUserStatus(int moodId);
 
         /// <summary>The moods of the user, newest first (UpdateTime), paged by startIndex and count.</summary>
@@ -17,7 +16,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Counts all moods of the user (the filter of GetAllByUserId).</summary>
         int GetAllByUserIdCount(int userId);
 
-        /// <summary>The mood (UserStatus row) with this id, or null when there is none.</summary>
         UserStatus GetStatusById(int statusId);
     }
 }

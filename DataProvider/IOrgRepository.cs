@@ -19,31 +19,23 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Deletes the org with this id together with the rows that belong to it (member maps, game and server maps, permissions, contact, friendships).</summary>
         void DeleteOrg(int orgId);
 
-        /// <summary>The org with exactly this name, or null when there is none.</summary>
         Org GetOrgByName(string orgName);
 
-        /// <summary>The org with this id, or null when there is none.</summary>
         Org GetOrgByOrgId(int orgId);
 
         /// <summary>The org with this id, or null when there is none (the detail and permission pages read it).</summary>
         Org GetOrgInfo(int orgId);
 
-        /// <summary>Sets the org's Status.</summary>
         void SetStatus(int orgId, string status);
 
-        /// <summary>Sets the org's Announcements.</summary>
         void SetAnnouncements(int orgId, string announcements);
 
-        /// <summary>Sets the org's Logo.</summary>
         void SetLogo(int orgId, string orgLogo);
 
-        /// <summary>Sets the org's Description and returns the updated org.</summary>
         Org SetDesc(int orgId, string desc);
 
-        /// <summary>Sets the org's Description and Url.</summary>
         void UpdateOrg_Rul_Description(int orgId, string description, string url);
 
-        /// <summary>The org's contact (QQ, YY, Email), or null when none was saved.</summary>
         OrgContact GetOrgContact(int orgId);
 
         /// <summary>Saves the org's contact (QQ, YY, Email), inserting it when the org has none yet, and returns the stored row.</summary>
@@ -51,7 +43,6 @@ namespace RenneDor.Dornevik.DataProvider
 
         //============================= 查询 =============================
 
-        /// <summary>Counts all orgs.</summary>
         int GetAllOrgsCount();
 
         /// <summary>The orgs whose name contains the text, ordered by id, paged by startIndex and count.</summary>
@@ -95,13 +86,10 @@ namespace RenneDor.Dornevik.DataProvider
 
         //============================= 游戏/服务器映射 =============================
 
-        /// <summary>Stores the org's game map (OrgId, GameId, GameName, CreateDate).</summary>
         void InsertOrgGameMap(int orgId, int gameId, string gameName, DateTime createDate);
 
-        /// <summary>Stores the org's server map (OrgId, OrgName, ServerId, ServerName).</summary>
         void InsertOrgServerMap(int orgId, string orgName, int serverId, string serverName);
 
-        /// <summary>True when the org already has a game map for this game.</summary>
         bool IsOrgInGame(int orgId, int gameId);
 
         /// <summary>Adds a game map for the org and this game (with the game's name).</summary>
@@ -124,7 +112,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Makes the user a member with this role and state (2 and 2 from the approval path): sets RoleId and State on the user's UserOrgMap row of the org, or inserts one (JoinOrgTime now) when there is none.</summary>
         void AddMember(int userId, int orgId, int roleId, int state);
 
-        /// <summary>Removes the user's UserOrgMap row of the org.</summary>
         void DeleteMember(int orgId, int userId);
 
         /// <summary>True when the user has a UserOrgMap row in the org, whatever its state.</summary>
@@ -154,10 +141,8 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Counts the users whose membership of the org awaits approval (State other than 2).</summary>
         int GetUnapproveMembersCount(int orgId);
 
-        /// <summary>The time the user joined the org (JoinOrgTime of the user's UserOrgMap row).</summary>
         DateTime GetJoinedOrgTime(int orgId, int userId);
 
-        /// <summary>The user with this id, or null when there is none.</summary>
         User GetUsersInfo(int userId);
 
         //============================= 权限 =============================
@@ -176,7 +161,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>True when an OrgFriendship row (confirmed or not) links the two orgs, in either direction.</summary>
         bool Exist(int orgId, int orgFriendId);
 
-        /// <summary>Stores the friendship as given and returns it with its new ID.</summary>
         OrgFriendship Insert(OrgFriendship orgFriendship);
 
         /// <summary>Stores a friendship request from orgId to orgFriendId (IsConfirmed false, CreateDate now) and returns it with its new ID.</summary>

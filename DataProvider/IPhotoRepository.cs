@@ -8,13 +8,11 @@ namespace RenneDor.Dornevik.DataProvider
     /// </summary>
     public interface IPhotoRepository
     {
-        /// <summary>Stores the photo and returns it with its ID.</summary>
         Photo AddPhoto(Photo photo);
 
         /// <summary>The user's photos, newest first.</summary>
         List<Photo> GetPhotos(int userId);
 
-        /// <summary>Deletes the photo with this id; true when a row was deleted.</summary>
         bool DeletePhoto(int photoId);
     }
 }

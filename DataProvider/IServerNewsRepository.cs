@@ -12,7 +12,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Deletes the ServerNews rows with these ids.</summary>
         void DelAll(List<int> tagIdList);
 
-        /// <summary>Deletes the ServerNews row with this id; true when a row was deleted.</summary>
         bool Delete(int serverNewsID);
 
         /// <summary>The ids of the ServerNews rows of this blog (cID = cid) and this TagType.</summary>

@@ -8,7 +8,6 @@ namespace RenneDor.Dornevik.DataProvider
     /// </summary>
     public interface IServerRepository
     {
-        /// <summary>The server with this id, or null when there is none.</summary>
         Server GetServer(int serverId);
 
         /// <summary>The servers whose name, or whose game's name, contains the text, ordered by id, paged by startIndex and count.</summary>

@@ -9,10 +9,8 @@ namespace RenneDor.Dornevik.DataProvider
     /// </summary>
     public interface ISharedRepository
     {
-        /// <summary>Stores a share of the source item (FromUserId, FromUserName, FirstUserId, FirstUserName, SourceId, Type, Title, Content, SharedDate) and returns the stored row with its new ID.</summary>
         Shared AddShared(int fromUserId, string fromUserName, int firstUserId, string firstUserName, int sourceId, int type, string title, string content, DateTime sharedDate);
 
-        /// <summary>Deletes the share with this id; true when a row was deleted.</summary>
         bool DeleteShared(int id);
 
         /// <summary>The shares made by the user's confirmed friends, newest first (SharedDate), paged by startIndex and count.</summary>
@@ -24,7 +22,6 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>How many times the source item was shared: the shares with this SourceId and Type.</summary>
         int GetSharedCount(int sourceId, int type);
 
-        /// <summary>The share with this id, or null when there is none.</summary>
         Shared GetSharedInfo(int shareId);
 
         /// <summary>The shares made by the user (FromUserId), newest first (SharedDate), paged by startIndex and count.</summary>

@@ -14,13 +14,10 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>The system tags (those with a TagRelation of TagType.System), each with its TagRelation filled, at most count, ordered by id.</summary>
         List<Tag> GetSystemTag(int count);
 
-        /// <summary>The tag with this name, or null when there is none.</summary>
         Tag GetTagByName(string tagName);
 
-        /// <summary>The id of the tag with this name, or null when there is none.</summary>
         int? GetTagIdByName(string tagName);
 
-        /// <summary>The name of the tag with this id, or null when there is none.</summary>
         string GetTagNameById(int tagId);
 
         /// <summary>The tags whose ID is the TagID of one of these ServerNews rows, each once.</summary>

@@ -9,7 +9,6 @@ namespace RenneDor.Dornevik.DataProvider
     /// </summary>
     public interface IVisitedRepository
     {
-        /// <summary>Stores the visit as given; true when the row was inserted.</summary>
         bool AddVisitor(Visited visitor);
 
         /// <summary>Deletes the visit record with this id from the visitors of userId (CId = userId).</summary>
