@@ -23,10 +23,10 @@ namespace RenneDor.Dornevik.BusinessServices
 
         public virtual void SendLetter(AccountContract sender, string toId, string content)
         {
-            content = HttpUtility.UrlDecode(content);
-            string title1 = content.Substring(0, (content.Length) <= 45 ? content.Length : 45) + "...";
+            string text = HttpUtility.UrlDecode(content);
+            string title1 = text.Substring(0, (text.Length) <= 45 ? text.Length : 45) + "...";
             string title2 = title1.Trim();//将首尾空格去除
-            SendLetter(sender, toId, title2, content);
+            SendLetter(sender, toId, HttpUtility.UrlEncode(title2), content);
         }
 
         public virtual void SendLetter(AccountContract sender, string toId, string title, string content)

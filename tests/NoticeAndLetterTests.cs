@@ -105,11 +105,11 @@ namespace RenneDor.Dornevik.Tests
             var sender = NewUser();
             var first = NewUser();
             var second = NewUser();
-            var text = new string('长', 50) + " 信 & 完";
+            var text = "C++ 和 1+1=2 " + new string('长', 40) + " 信 & 完";
 
             letters.SendLetter(sender, first.ID + "," + second.ID, HttpUtility.UrlEncode(text));
             var letter = Assert.Single(letters.GetLetter(second, LetterBoxType.Inbox));
-            Assert.Equal(new string('长', 45) + "...", letter.subject);
+            Assert.Equal(text.Substring(0, 45) + "...", letter.subject);
             Assert.Equal(text, letter.content);
             Assert.Equal(sender.ID, letter.FromID);
             letters.SendLetter(sender, first.ID.ToString(), "%E7%AC%AC%E4%BA%8C%E5%B0%81", "x");
