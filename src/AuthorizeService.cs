@@ -94,7 +94,7 @@ namespace RenneDor.Dornevik.BusinessServices
 
                 //@{zh_chs}好友之间公开{/zh_chs}
                 case (int)PrivacyType.FRIENDS:
-                    return isfriend;
+                    return isfriend || myID == friendID;
                 //@{zh_chs}仅自己可见{/zh_chs}
                 case (int)PrivacyType.SELF:
                     // Only the owner may see it.
@@ -120,7 +120,7 @@ namespace RenneDor.Dornevik.BusinessServices
 
             if ((int)PrivacyType.SELF == access)
             {
-                return 2;
+                return 0;
             }
             else if ((int)PrivacyType.FRIENDS == access && !isfriend)
             {
@@ -128,7 +128,7 @@ namespace RenneDor.Dornevik.BusinessServices
             }
             else
             {
-                return 0;
+                return 2;
             }
         }
     }

@@ -21,7 +21,8 @@ namespace RenneDor.Dornevik.Tests
             var info = AuthCategory.PrivacyCategoryInformation;
 
             Assert.True(auth.GetAccessPopedom(info, stranger.ID, owner.ID));
-            Assert.Equal(0, auth.GetAuthorizeAccessOfIndex(stranger.ID, owner.ID));
+            // 0 may not browse, 1 friends may browse, 2 fully open
+            Assert.Equal(2, auth.GetAuthorizeAccessOfIndex(stranger.ID, owner.ID));
             // a friend never sees the relation part, whatever the setting
             Assert.False(auth.GetAccessPopedom(AuthCategory.PrivacyCategoryRelation, friend.ID, owner.ID));
             Assert.True(auth.GetAccessPopedom(AuthCategory.PrivacyCategoryRelation, stranger.ID, owner.ID));
@@ -29,14 +30,15 @@ namespace RenneDor.Dornevik.Tests
             Assert.True(auth.UpdateAuth(owner.ID, (int)info, (int)PrivacyType.FRIENDS));
             Assert.Equal((int)PrivacyType.FRIENDS, auth.GetAuth(owner.ID).Find(a => a.Category == (int)info).Access);
             Assert.True(auth.GetAccessPopedom(info, friend.ID, owner.ID));
+            Assert.True(auth.GetAccessPopedom(info, owner.ID, owner.ID));
             Assert.False(auth.GetAccessPopedom(info, stranger.ID, owner.ID));
-            Assert.Equal(0, auth.GetAuthorizeAccessOfIndex(friend.ID, owner.ID));
+            Assert.Equal(2, auth.GetAuthorizeAccessOfIndex(friend.ID, owner.ID));
             Assert.Equal(1, auth.GetAuthorizeAccessOfIndex(stranger.ID, owner.ID));
 
             Assert.True(auth.UpdateAuth(owner.ID, (int)info, (int)PrivacyType.SELF));
             Assert.True(auth.GetAccessPopedom(info, owner.ID, owner.ID));
             Assert.False(auth.GetAccessPopedom(info, friend.ID, owner.ID));
-            Assert.Equal(2, auth.GetAuthorizeAccessOfIndex(friend.ID, owner.ID));
+            Assert.Equal(0, auth.GetAuthorizeAccessOfIndex(friend.ID, owner.ID));
             Assert.False(auth.UpdateAuth(-1, (int)info, (int)PrivacyType.SELF));
         }
 
