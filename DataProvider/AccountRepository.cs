@@ -179,7 +179,8 @@ namespace RenneDor.Dornevik.DataProvider
 
         public void UpdateUserGameMap(int userId, int gameId)
         {
-            Execute("update UserGameMap m set GameId = g.ID, GameName = g.Name, GameIcon = g.GameIcon from Game g where g.ID = @gameId and m.UserId = @userId", new { userId, gameId });
+            Execute("insert into UserGameMap (UserId, GameId, GameName, GameIcon) select @userId, ID, Name, GameIcon from Game where ID = @gameId " +
+                "and not exists (select 1 from UserGameMap where UserId = @userId and GameId = @gameId)", new { userId, gameId });
         }
     }
 }

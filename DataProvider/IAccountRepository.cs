@@ -85,7 +85,7 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Stores a UserGameMap row linking the user to the game (with the game's name and icon).</summary>
         void AddUserGameMapInfo(int userId, int gameId);
 
-        /// <summary>Points the user's UserGameMap row at gameId (the game of the user's updated role).</summary>
+        /// <summary>Adds gameId (the game of the user's updated role) to the user's UserGameMap rows when the user doesn't have it; the other games stay.</summary>
         void UpdateUserGameMap(int userId, int gameId);
     }
 }

@@ -74,7 +74,8 @@ namespace RenneDor.Dornevik.Tests
 
             Assert.True(roles.UpdateGameRole(name, user.ID, otherGame, server, 9, "回归"));
             Assert.Equal(9, roles.GetRoleGame(user.ID).OrgId);
-            Assert.Equal("诛仙", Sql<string>("select GameName from UserGameMap where UserId = @ID", new { user.ID }).Single());
+            Assert.True(roles.UpdateGameRole(name, user.ID, otherGame, server, 9, "回归"));
+            Assert.Equal(new[] { "天龙八部", "诛仙" }, Sql<string>("select GameName from UserGameMap where UserId = @ID order by ID", new { user.ID }));
             Assert.False(roles.UpdateGameRole(name, -1, game, server, 9, ""));
         }
     }
