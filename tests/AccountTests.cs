@@ -87,7 +87,10 @@ namespace RenneDor.Dornevik.Tests
             accounts.RegisterSuccessToUserEmail(user.Email, "剑客");
 
             var mails = Mailbox.Sent(user.Email);
-            Assert.Contains("改密", mails.Single(m => m.Subject == "ono重置密码").Body);
+            var reset = mails.Single(m => m.Subject == "ono重置密码").Body;
+            Assert.Contains("改密", reset);
+            Assert.Contains("<a href='http://localhost:2416/Account/ResetPassword/" + accounts.GetAccountByEmail(user.Email, Load.None).Password + "'>", reset);
+            Assert.DoesNotContain("新密码", reset);
             Assert.Contains("剑客", mails.Single(m => m.Subject == "ono注册成功提示!").Body);
             Assert.Empty(Mailbox.Sent(unknown));
         }
