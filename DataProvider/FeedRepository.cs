@@ -29,12 +29,12 @@ namespace RenneDor.Dornevik.DataProvider
 
         public IEnumerable<Feed> FindFeeds(int userId, int category)
         {
-            return Query<Feed>(Mine + " and Category = @category order by CreateDate desc, ID desc", new { userId, category });
+            return Query<Feed>(Mine + " where Category = @category order by CreateDate desc, ID desc", new { userId, category });
         }
 
         public IEnumerable<Feed> FindFeeds(int userId, int category, int startIndex, int count)
         {
-            return Query<Feed>(Mine + " and Category = @category order by CreateDate desc, ID desc offset @startIndex limit @count", new { userId, category, startIndex, count });
+            return Query<Feed>(Mine + " where Category = @category order by CreateDate desc, ID desc offset @startIndex limit @count", new { userId, category, startIndex, count });
         }
 
         public IEnumerable<Feed> FindHimSelfFeeds(int userId, int startIndex, int count)
@@ -47,7 +47,10 @@ namespace RenneDor.Dornevik.DataProvider
             return Execute("delete from Feed where ID = @feedId", new { feedId }) > 0;
         }
 
-        /// <summary>The rows in the user's list and in the lists of the user's confirmed friends.</summary>
-        private const string Mine = "select * from Feed where (UserId = @userId or UserId in (select FriendId from Friendship where UserId = @userId and IsConfirmed))";
+        /// <summary>The rows in the user's list and in the lists of the user's confirmed friends, each feed
+        /// (FromUserId, Type, CId, CreateDate) once, the user's own copy first.</summary>
+        private const string Mine = "select * from (select distinct on (FromUserId, Type, CId, CreateDate) * from Feed " +
+            "where (UserId = @userId or UserId in (select FriendId from Friendship where UserId = @userId and IsConfirmed)) " +
+            "order by FromUserId, Type, CId, CreateDate, UserId <> @userId, ID) f";
     }
 }

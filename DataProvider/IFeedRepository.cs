@@ -11,10 +11,10 @@ namespace RenneDor.Dornevik.DataProvider
         /// <summary>Stores one Feed row (the AddFeedMessage handler stores one for the acting user and one for each of OtherIds).</summary>
         void AddFeed(Feed feed);
 
-        /// <summary>The user's rows and those of the user's confirmed friends, newest first.</summary>
+        /// <summary>The user's rows and those of the user's confirmed friends, each feed once (the user's own copy first), newest first.</summary>
         IEnumerable<Feed> FindAllFeeds(int userId);
 
-        /// <summary>The user's rows and those of the user's confirmed friends, newest first, paged by startIndex and count.</summary>
+        /// <summary>As FindAllFeeds(userId), paged by startIndex and count.</summary>
         IEnumerable<Feed> FindAllFeeds(int userId, int startIndex, int count);
 
         /// <summary>As FindAllFeeds, only rows of this Category (FeedCategory number).</summary>

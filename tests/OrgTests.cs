@@ -175,6 +175,7 @@ namespace RenneDor.Dornevik.Tests
             Assert.False(Assert.Single(Requests(org.ID)).IsNew);
             Assert.Single(Get<MessageService>().GetMessage(applicant, MessageType.Join, 0, 10));
             Assert.Single(Feeds(old.ID), f => f.FromUserID == applicant.ID);
+            Assert.Single(Sql<int>("select ID from Feed where UserId = @ID and Type = @type", new { applicant.ID, type = (int)FeedType.OrgThrough }));
         }
 
         [Fact]

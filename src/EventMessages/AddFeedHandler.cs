@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using RenneDor.Dornevik.BusinessServices.Extensions;
 using RenneDor.Dornevik.DataEntities;
 using RenneDor.Dornevik.DataProvider;
@@ -7,7 +8,7 @@ namespace RenneDor.Dornevik.BusinessServices.EventMessages
 {
     /// <summary>
     /// Stores an AddFeedMessage as one Feed row for the acting user and, for an
-    /// AddFeedToOthersMessage, one for each of OtherIds.
+    /// AddFeedToOthersMessage, one for each other user of OtherIds: one row per distinct user.
     /// </summary>
     public class AddFeedHandler
     {
@@ -26,7 +27,7 @@ namespace RenneDor.Dornevik.BusinessServices.EventMessages
             {
                 userIds.AddRange(others.OtherIds);
             }
-            foreach (var userId in userIds)
+            foreach (var userId in userIds.Distinct())
             {
                 feedRepository.AddFeed(new Feed
                 {
