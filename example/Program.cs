@@ -12,7 +12,7 @@ using RenneDor.Dornevik.DataProvider;
 namespace RenneDor.Dornevik.Example
 {
     /// <summary>
-    /// Registers two users, makes them friends and prints the second user's feed.
+    /// Registers two users, gives each a game role, makes them friends and prints the second user's feed.
     /// </summary>
     public static class Program
     {
@@ -34,8 +34,14 @@ namespace RenneDor.Dornevik.Example
             var first = accounts.Register(new AccountContract { Email = Guid.NewGuid().ToString("N") + "@example.test", Password = "secret", TrueName = "小明" });
             var second = accounts.Register(new AccountContract { Email = Guid.NewGuid().ToString("N") + "@example.test", Password = "secret", TrueName = "小红" });
 
+            // feeds name users by their game role: each creates one while signed in, as on the role page
+            var context = kernel.Get<ContextService>();
+            context.User = first;
+            kernel.Get<RoleService>().CreateRoleNotOrgId("剑客", first.ID, 0, 0, "");
+            context.User = second;
+            kernel.Get<RoleService>().CreateRoleNotOrgId("法师", second.ID, 0, 0, "");
+
             friends.AddFriend(first.ID, second.ID);
-            kernel.Get<ContextService>().User = second;
             friends.Through(second.ID, first.ID, "你好");
 
             foreach (var feed in kernel.Get<FeedService>().FindAllFeeds(second.ID))
