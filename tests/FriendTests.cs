@@ -11,7 +11,7 @@ namespace RenneDor.Dornevik.Tests
     {
         public FriendTests(ServicesFixture fixture) : base(fixture) { }
 
-        /// <summary>Gives the user a game role (roles are created by another part) and returns the account as it now loads.</summary>
+        /// <summary>Gives the user a game role with plain SQL, without signing in as RoleService needs, and returns the account as it now loads.</summary>
         internal static AccountContract WithRole(AccountService accounts, AccountContract account, string roleName)
         {
             Sql<int>("insert into GameRole (userId, RoleName) values (@ID, @roleName)", new { account.ID, roleName });
