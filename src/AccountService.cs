@@ -166,11 +166,17 @@ namespace RenneDor.Dornevik.BusinessServices
             if (MembershipStatus.正常 == ValidateMail(email))
             {
                 var account = GetAccountByEmail(email, Load.None);
+                // A new password replaces the stored one, and only the new one goes out by mail.
+                var password = Guid.NewGuid().ToString("N").Substring(0, 12);
+                if (!accountRepository.ChangePassword(email, CryptographyManager.EncodePassowrd(password)))
+                {
+                    return false;
+                }
                 MailParam info = new MailParam();
                 info.Category = MailCategory.ResetPassword;
                 info.ToAddress = email;
                 info.UserName = account.TrueName;
-                info.Password = account.Password;
+                info.Password = password;
 
                 mailService.Send(info);
                 result = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using RenneDor.Dornevik.BusinessObjects;
 using RenneDor.Dornevik.BusinessObjects.Enumeration;
 using RenneDor.Dornevik.BusinessServices;
@@ -89,8 +90,11 @@ namespace RenneDor.Dornevik.Tests
             var mails = Mailbox.Sent(user.Email);
             var reset = mails.Single(m => m.Subject == "ono重置密码").Body;
             Assert.Contains("改密", reset);
-            Assert.Contains("<a href='http://localhost:2416/Account/ResetPassword/" + accounts.GetAccountByEmail(user.Email, Load.None).Password + "'>", reset);
-            Assert.DoesNotContain("新密码", reset);
+            var password = Regex.Match(reset, "新密码是：(\\w+)").Groups[1].Value;
+            Assert.Equal(MembershipStatus.检验邮箱, accounts.ValidateUser(user.Email, password));
+            Assert.Equal(MembershipStatus.账户不存在, accounts.ValidateUser(user.Email, "newsecret"));
+            Assert.DoesNotContain(accounts.GetAccountByEmail(user.Email, Load.None).Password, reset);
+            Assert.Contains("<a href='http://localhost:2416/Account/ResetPassword/'>", reset);
             Assert.Contains("剑客", mails.Single(m => m.Subject == "ono注册成功提示!").Body);
             Assert.Empty(Mailbox.Sent(unknown));
         }
