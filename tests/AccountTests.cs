@@ -94,7 +94,7 @@ namespace RenneDor.Dornevik.Tests
             Assert.Equal(MembershipStatus.检验邮箱, accounts.ValidateUser(user.Email, password));
             Assert.Equal(MembershipStatus.账户不存在, accounts.ValidateUser(user.Email, "newsecret"));
             Assert.DoesNotContain(accounts.GetAccountByEmail(user.Email, Load.None).Password, reset);
-            Assert.Contains("<a href='http://localhost:2416/Account/ResetPassword/'>", reset);
+            Assert.Contains("<a href='http://localhost:8080/Account/ResetPassword/'>", reset);
             Assert.Contains("剑客", mails.Single(m => m.Subject == "ono注册成功提示!").Body);
             Assert.Empty(Mailbox.Sent(unknown));
         }

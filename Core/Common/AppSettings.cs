@@ -70,6 +70,14 @@ namespace RenneDor.Dornevik.Core.Common
         }
 
         /// <summary>
+        /// 网站地址（以 / 结尾），重置密码邮件中的链接以它开头
+        /// </summary>
+        public static string SiteUrl
+        {
+            get { return ConfigurationManager.AppSettings["SiteUrl"]; }
+        }
+
+        /// <summary>
         /// 数据库连接串
         /// </summary>
         public static string ConnectionString

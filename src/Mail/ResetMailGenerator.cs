@@ -25,7 +25,7 @@ namespace RenneDor.Dornevik.BusinessServices.Mail
 			var template = new TemplateContract("ResetPasswordTemplate");
 			template.Parameters.Add("Name", this.param.UserName);
 			template.Parameters.Add("Password", this.param.Password);
-			template.Parameters.Add("URL", string.Format("http://localhost:2416/Account/ResetPassword/"));
+			template.Parameters.Add("URL", string.Format("{0}Account/ResetPassword/", Core.Common.AppSettings.SiteUrl));
 			template.Parameters.Add("MailDate", DateTime.Now.ToString());
 
 			return this.templateService.Generate(template);
