@@ -146,7 +146,7 @@ namespace RenneDor.Dornevik.BusinessServices
                 blog.Author = accountService.GetRoleNameByUserId(blog.UserId);
                 blog.CommentCount = commentRepository.GetCommentsCount(blog.Id, CommentType.Blog);
                 //判断博客是否已推荐
-                blog.IsRecommend = tagService.IsExistTagRelation(hotTagId.Value, blog.Id, (int)TagType.Post) == null ? false : true;
+                blog.IsRecommend = hotTagId == null || tagService.IsExistTagRelation(hotTagId.Value, blog.Id, (int)TagType.Post) == null ? false : true;
             }
             return blogs;
         }

@@ -351,6 +351,17 @@ namespace RenneDor.Dornevik.Tests
             Assert.Equal(new[] { first }, blogs.GetBlogByOrgId(org.ID, 1, 5).Select(x => x.Id));
             Assert.Equal(2, blogs.GetBlogCount(org.ID));
             Assert.Equal(new[] { friend.ID }, details.FriendOrg.Select(o => o.ID));
+
+            // With no hot tag, no blog is recommended.
+            Sql<int>("update Tag set Name = '热门-off' where Name = '热门'");
+            try
+            {
+                Assert.All(blogs.GetBlogByOrgId(org.ID, 0, 5), x => Assert.False(x.IsRecommend));
+            }
+            finally
+            {
+                Sql<int>("update Tag set Name = '热门' where Name = '热门-off'");
+            }
         }
 
         [Fact]
