@@ -65,7 +65,7 @@ namespace RenneDor.Dornevik.BusinessServices
             {
                 feedService.AddFeed(user.ID,user.RoleName, blog.ID, FeedType.Blog, feedFactory.create(FeedType.Blog, new FeedParam() { FromUserID = user.ID ,blog=blog}));
             }
-            return blog.ID;
+            return blog != null ? blog.ID : -1;
         }
         /// <summary>
         /// 修改博客
