@@ -85,7 +85,7 @@ namespace RenneDor.Dornevik.Tests
             Assert.Equal("1:0,2:0,3:0,4:0,5:0", string.Join(",", orgs.GetOrgPdInfo(org.ID).Where(p => p.UserId == founder.ID).Select(p => p.Category + ":" + p.Access)));
             var feed = Assert.Single(Feeds(founder.ID));
             Assert.Equal(new object[] { FeedType.OrgCreate, org.ID }, new object[] { feed.Type, feed.CId });
-            Assert.Equal("创建了公会 <a href='/org/?orgID=" + org.ID + "'>" + name + "</a>", feed.Content);
+            Assert.Equal("<a href='/user/?userID=" + founder.ID + "'>会长</a> 创建了公会 <a href='/org/?orgID=" + org.ID + "'>" + name + "</a>", feed.Content);
         }
 
         [Fact]

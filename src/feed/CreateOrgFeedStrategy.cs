@@ -27,6 +27,8 @@ namespace RenneDor.Dornevik.BusinessServices.feed
 			var user = this.accountService.GetAccountByID(this.fromUserId);
 
 			var template = new TemplateContract("CreateOrgFeedTemplate");
+			template.Parameters.Add("FromUserID", user.ID.ToString());
+			template.Parameters.Add("FromUserName", user.RoleName);
 			if (org != null)
 			{
 				template.Parameters.Add("orgID", this.org.ID.ToString());
