@@ -474,63 +474,63 @@ namespace RenneDor.Dornevik.BusinessServices
         /// </summary>
         private void UpdateOrgPdInfo(int orgid, string accessing, string diarysee, string diaryremarkon, string messagesee, string message)
         {
-            int Te;
+            int accessingValue;
             if (accessing == "0" || accessing == "on")
             {
-                Te = 0;
+                accessingValue = 0;
             }
             else
             {
-                Te = 1;
+                accessingValue = 1;
             }
 
-            int Rsee;
+            int diarySeeValue;
             if (diarysee == "0" || diarysee == "on")
             {
-                Rsee = 0;
+                diarySeeValue = 0;
             }
             else
             {
-                Rsee = 1;
+                diarySeeValue = 1;
             }
 
-            int ROr;
+            int diaryRemarkOnValue;
             if (diaryremarkon == "0" || diaryremarkon == "on")
             {
-                ROr = 0;
+                diaryRemarkOnValue = 0;
             }
             else
             {
-                ROr = 1;
+                diaryRemarkOnValue = 1;
             }
 
-            int MessageSee;
+            int messageSeeValue;
             if (messagesee == "0" || messagesee == "on")
             { 
-                MessageSee = 0; 
+                messageSeeValue = 0; 
             } 
             else 
             { 
-                MessageSee = 1;
+                messageSeeValue = 1;
             }
 
-            int MesOr;
+            int messageValue;
             if (message == "0" || message == "on")
             { 
-                MesOr = 0;
+                messageValue = 0;
             }
             else
             { 
-                MesOr = 1;
+                messageValue = 1;
             }
 
             // Keys 1 to 5 are, in order, access, diary view, diary remark, message view and
             // message.
-            orgRepository.UpdateOrgPdInfo(orgid, 1, Te);
-            orgRepository.UpdateOrgPdInfo(orgid, 2, Rsee);
-            orgRepository.UpdateOrgPdInfo(orgid, 3, ROr);
-            orgRepository.UpdateOrgPdInfo(orgid, 4, MessageSee);
-            orgRepository.UpdateOrgPdInfo(orgid, 5, MesOr);
+            orgRepository.UpdateOrgPdInfo(orgid, 1, accessingValue);
+            orgRepository.UpdateOrgPdInfo(orgid, 2, diarySeeValue);
+            orgRepository.UpdateOrgPdInfo(orgid, 3, diaryRemarkOnValue);
+            orgRepository.UpdateOrgPdInfo(orgid, 4, messageSeeValue);
+            orgRepository.UpdateOrgPdInfo(orgid, 5, messageValue);
         }
 
         private void UpdateOrg_Rul_Description(int orgId, string Description, string Url)
