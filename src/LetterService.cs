@@ -24,9 +24,9 @@ namespace RenneDor.Dornevik.BusinessServices
         public virtual void SendLetter(AccountContract sender, string toId, string content)
         {
             string text = HttpUtility.UrlDecode(content);
-            string title1 = text.Substring(0, (text.Length) <= 45 ? text.Length : 45) + "...";
-            string title2 = title1.Trim();//将首尾空格去除
-            SendLetter(sender, toId, HttpUtility.UrlEncode(title2), content);
+            string title = text.Substring(0, (text.Length) <= 45 ? text.Length : 45) + "...";
+            string trimmedTitle = title.Trim();//将首尾空格去除
+            SendLetter(sender, toId, HttpUtility.UrlEncode(trimmedTitle), content);
         }
 
         public virtual void SendLetter(AccountContract sender, string toId, string title, string content)
