@@ -243,8 +243,7 @@ namespace RenneDor.Dornevik.BusinessServices
 
         public string GetTrueNameByUserId(int userId)
         {
-            var user = accountRepository.GetTrueNameByUserId(userId);
-            return user;
+            return accountRepository.GetTrueNameByUserId(userId);
         }
 
         public AccountContract GetAccountByEmail(string email, Load loadWay)

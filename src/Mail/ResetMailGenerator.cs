@@ -32,10 +32,9 @@ namespace RenneDor.Dornevik.BusinessServices.Mail
 		}
         public RenneDor.Dornevik.BusinessServices.mail.MailContract GetMailContract()
         {
-            var contract = Core.Common.AppSettings.FromEmailAddress;
             return new BusinessServices.mail.MailContract
             {
-                FromAddress = contract,
+                FromAddress = Core.Common.AppSettings.FromEmailAddress,
                 ToAddress=param.ToAddress, 
                 Subject = GetSubject(),
                 Body = GetBody(),
