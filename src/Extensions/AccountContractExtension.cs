@@ -35,7 +35,7 @@ namespace RenneDor.Dornevik.BusinessServices.Extensions
             ac.Email = user.Email;
             ac.Password = user.Password;
 
-            ac.Status = (MembershipStatus)(int)user.Status;
+            ac.Status = (MembershipStatus)user.Status;
             ac.CreateDate = user.CreateDate;
             
             //Self define properties
