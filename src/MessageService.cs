@@ -56,9 +56,9 @@ namespace RenneDor.Dornevik.BusinessServices
 
             var approves = approveRepository.GetApprovesByToId(userId, pageSize, pageCount);
 
-            foreach (Approve mp in approves)
+            foreach (Approve approve in approves)
             {
-                messages.Add(mp.ToMessageContract());
+                messages.Add(approve.ToMessageContract());
             }
 
             return messages;
@@ -78,9 +78,9 @@ namespace RenneDor.Dornevik.BusinessServices
         {
             var result = approveRepository.GetJoinMessage(toUserId, currentCount, CountSize);
             var messages = new List<MessageContract>();
-            foreach (Approve mp in result)
+            foreach (Approve approve in result)
             {
-                messages.Add(mp.ToMessageContract());
+                messages.Add(approve.ToMessageContract());
             }
             return messages;
         }
